@@ -268,7 +268,8 @@ namespace StorageDAL
             }
             else if (instance is SysFolder)
             {
-                strQuery = GetQueryForInsertSysFolderTable(instance as SysFolder);
+                strQuery = "DELETE from SysFolder where FolderNodeNumber = " + (instance as SysFolder).FolderID.FolderNodeNumber +
+                           " and Name = '" + ((instance as SysFolder).Name ?? "").Replace("'", "") + "'";
                 
             }
             // Delete statements share the insert queue, so they run in the same transaction and in
@@ -1481,7 +1482,10 @@ namespace StorageDAL
                 // A folder id of -100 acts as the end marker that flushes the remaining queued
                 // statements. The marker's own statement is queued and run with them.
                 if (p_FolderID == -100)
+                {
                     Run_TransAction(_lstUpdateQuery);
+                    _lstUpdateQuery.Clear();
+                }
 
             }
             catch (Exception ex)
@@ -1511,7 +1515,10 @@ namespace StorageDAL
                 // Same -100 end marker as in updateFolderTable; it shares the same _lstUpdateQuery
                 // queue.
                 if(p_FolderID == -100)
+                {
                    Run_TransAction(_lstUpdateQuery);
+                   _lstUpdateQuery.Clear();
+                }
                 
             }
             catch (Exception ex)
