@@ -7,7 +7,7 @@ namespace TORTEZA.FileSystemItems
 {
     public enum ScanType { NORMAL_SCAN, ADVANCE_SCAN, ACTIVE_FILES_ONLY, DELETED_FILES_ONLY, DeepScan, FormattedScan }
 
-    public enum FileSystemType { Extented }
+    public enum FileSystemType { Extented, Folder }
 
     public enum SearchFilterType { FILE_NAME, CREATED, MODIFIED, LASTACCESSED }
 
