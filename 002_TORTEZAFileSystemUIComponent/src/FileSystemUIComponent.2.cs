@@ -77,8 +77,8 @@ namespace TORTEZA.FileSystemUIComponent
             components = null;
             InitializeComponent();
             this.m_dataTable = new DataTable();
-            this.objFSUICompPresenter = FileSystemUIComponentPresenter.GetPresenterInstance();
-            this.objFSUICompPresenter.objFileSystemComponent = this;
+            objFSUICompPresenter = FileSystemUIComponentPresenter.GetPresenterInstance();
+            objFSUICompPresenter.objFileSystemComponent = this;
             this.m_objHelper = new Helper();
 
 
@@ -211,7 +211,7 @@ namespace TORTEZA.FileSystemUIComponent
                 Move += FileSystemUIComponent_Move;
                 this.Text = strTitle;
                 Common objBus = new Common();
-                this.objFSUICompPresenter.ReadFormLabelsFromResourceFile();
+                objFSUICompPresenter.ReadFormLabelsFromResourceFile();
                 getPartitionView();
                 // Called directly to apply the initially selected navigation panel.
                 this.exNavigationBar_Click(sender, e);
@@ -225,7 +225,7 @@ namespace TORTEZA.FileSystemUIComponent
 
                 this.InitializeTreeView();
                 this.SetFormBounds();
-                this.objFSUICompPresenter.CheckPreRequisiteClick(true);
+                objFSUICompPresenter.CheckPreRequisiteClick(true);
                 Common.ReadXmlFile("StorageReader.xml");
                 // The Tmp and Out folders next to the executable are wiped at every start; a
                 // failed delete is ignored and startup continues.
@@ -621,7 +621,7 @@ namespace TORTEZA.FileSystemUIComponent
             DataTable dtChild = null;
             try
             {
-                dtChild = this.m_objHelper.m_ObjManager.getAllChildFolderItem(p_lngFolderId, p_currentPartitionID, p_ScanType);
+                dtChild = this.m_objHelper.m_ObjManager.getAllChildFolderItem(p_lngFolderId, p_currentPartitionID, p_ScanType).Tables[0];
                 // A null result throws here and is only logged, so no nodes are added.
                 foreach (DataRow sd in dtChild.Rows)
                 {
@@ -669,9 +669,9 @@ namespace TORTEZA.FileSystemUIComponent
                 if (m_ObjScanLoadingMode)
                 {
                     if (Formatted)
-                        dt_Table = this.m_objHelper.m_ObjManager.getAllFolderItemContent(ObjPartitionInfo.PartitionID, ScanType.FormattedScan);
+                        dt_Table = this.m_objHelper.m_ObjManager.getAllFolderItemContent(ObjPartitionInfo.PartitionID, ScanType.FormattedScan).Tables[0];
                     else
-                        dt_Table = this.m_objHelper.m_ObjManager.getAllFolderItemContent(ObjPartitionInfo.PartitionID, ScanType.DeepScan);
+                        dt_Table = this.m_objHelper.m_ObjManager.getAllFolderItemContent(ObjPartitionInfo.PartitionID, ScanType.DeepScan).Tables[0];
 
                     // Column 0 of each row is cast to long. If any cast fails, the list keeps the
                     // values read so far.
@@ -728,6 +728,8 @@ namespace TORTEZA.FileSystemUIComponent
                 this.m_objScanningProgress.Enabled = false;// sysprogressbar counting is enabled still after progress exits
                 this.m_objScanningProgress.Close();
                 this.m_objScanningProgress.Dispose();
+                // Under Mono a dialog closed while disabled leaves this window disabled.
+                this.Enabled = true;
                 toolStripBtn_Open.Enabled = true;
                 m_FormattedScan = false;
                 scanFileToolStripMenuItem.Enabled = true;

@@ -11,7 +11,7 @@ using System.Linq;
 using DevComponents.DotNetBar.SuperGrid;
 
 using TORTEZA.FileSystemItems;
-using TORTEZA.FileSystemUIComponent.Common;
+using static TORTEZA.FileSystemUIComponent.Common;
 using TORTEZA.FileSystemUIComponent.View;
 using SysFramework.Tools;
 using SysFramework.Tools.SysLabel;

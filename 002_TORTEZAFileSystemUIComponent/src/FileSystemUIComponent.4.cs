@@ -28,7 +28,7 @@ using UIGadgets;
 using TORTEZA.FileSystemItems;
 using TORTEZA.FileSystemUIComponent.Events;
 using TORTEZA.ComponentHelper;
-using Common;
+using static TORTEZA.FileSystemUIComponent.Common;
 
 namespace TORTEZA.FileSystemUIComponent
 {
@@ -67,7 +67,7 @@ namespace TORTEZA.FileSystemUIComponent
                 GetSelectedItems(out m_objFileIdLstWithPath, out m_objFolderIdLstWithPath, ref FolderPath);
                 if (!ItemsSelected(m_objFileIdLstWithPath, m_objFolderIdLstWithPath))
                 {
-                    SysUtil.ShowAlert(AppSettings.Company, AppSettings.Product, Message.FILESYSTEMUICOMPONENT_EXPORT_SELECT_FOLDRS, Choice.OK, IconType.Info);
+                    SysUtil.ShowAlert(AppSettings.Company, AppSettings.Product, Common.Message.FILESYSTEMUICOMPONENT_EXPORT_SELECT_FOLDRS, Choice.OK, IconType.Info);
                     return;
                 }
 
@@ -164,9 +164,9 @@ namespace TORTEZA.FileSystemUIComponent
         public void m_objScanningProgress_eScanningStopBtnClicked()
         {
             ViewModelManager.objVMManager.m_objStorageReader.StopScan();
-            if (m_objExportWorker.IsBusy == true)
+            if (backgroundWorkerScan.IsBusy == true)
             {
-                m_objExportWorker.CancelAsync();
+                backgroundWorkerScan.CancelAsync();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -184,10 +184,12 @@ namespace TORTEZA.FileSystemUIComponent
                     m_objExportProgress.Enabled = false;
                     m_objExportProgress.Close();
                     m_objExportProgress.Dispose();
+                    // Under Mono a dialog closed while disabled leaves this window disabled.
+                    Enabled = true;
                     if (exNavigationBar.SelectedPanel.Name != ("exNavigationPanelSearch"))
                         toolStripBtn_Extract.Enabled = true;
                     if (!m_StopClick)
-                        objResult = SysUtil.ShowAlert(AppSettings.Company, AppSettings.Product, Message.FILESYSTEMUICOMPONENT_EXPORT_COMPLETE, Choice.OK, IconType.Info);
+                        objResult = SysUtil.ShowAlert(AppSettings.Company, AppSettings.Product, Common.Message.FILESYSTEMUICOMPONENT_EXPORT_COMPLETE, Choice.OK, IconType.Info);
                     // The destination folder is opened, and the export report after it if it
                     // exists, only when the completion alert returns OK.
                     if (objResult == DialogResult.OK)
@@ -277,7 +279,7 @@ namespace TORTEZA.FileSystemUIComponent
                             m_objExportProgress.Enabled = false;
                             m_objExportProgress.Close();
                             m_objExportProgress.Dispose();
-                            
+                            Enabled = true;
 
                             toolStripBtn_Extract.Enabled = true;
                             // Clearing the path and the flag ends the loop after a cancel.

@@ -40,33 +40,6 @@ namespace TORTEZA.FileSystemUIComponent
 {
     public partial class FileSystemUIComponent : Form
     {
-        static FileSystemUIComponentPresenter objFSUICompPresenter;
-
-        internal ExploreUsrCntrl m_objExploreUsrCntrl;
-
-        public bool m_blIsScanning;
-
-        /// <summary>
-        /// m_objSrchUsrCntrl Created for Search User Control
-        /// </summary>
-        internal SearchUsrCntrl m_objSrchUsrCntrl;
-
-        /// <summary>
-        /// Property for Scanning Label
-        /// </summary>
-        internal string LabelScanning { get; set; }
-
-        string m_strSelPartition;
-
-        private string _ContextMenuStripExpand;
-
-        private string _ContextMenuStripCollapse;
-
-        #region PromotingView
-        private PromotingView objPromotingView;
-        #endregion
-
-        private string ReaderID;
         /// <summary>
         /// exNavigationBar_Click
         /// This is navigation panel click event and perform the load and operations for Explore and Search panel
@@ -781,8 +754,6 @@ namespace TORTEZA.FileSystemUIComponent
                 }
             });
         }
-
-        int m_intXAxis = 0, m_intYAxis = 0;
 
         /// <summary>
         /// TreeViewExplore_MouseClick

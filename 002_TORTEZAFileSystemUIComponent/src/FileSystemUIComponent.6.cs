@@ -634,7 +634,7 @@ namespace TORTEZA.FileSystemUIComponent
                 return;
             if (Common._m_LstFolderId.Count > 0 && sysTreeViewExplore.Nodes.Count > 0 && DialogResult.No == SysUtil.ShowAlert(Common.AppSettings.Company + " " + Common.AppSettings.Product, Common.Message.FILESYSTEMUICOMPONENT_STOP_CURRENT_PROCESS, SysFramework.Tools.Choice.YESNO, IconType.Information))
                 return;
-            m_objHelper.m_ObjManager.Stoptransactions();
+            m_objHelper.m_ObjManager.Stoptransaction();
             ViewModelManager.objVMManager.m_objStorageReader.StopScan();
             if (backgroundWorkerScan.IsBusy)
                 backgroundWorkerScan.CancelAsync();

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using TORTEZA.FileSystemUIComponent.Common;
+using static TORTEZA.FileSystemUIComponent.Common;
 using TORTEZA.FileSystemUIComponent.DataModel;
 using TORTEZA.FileSystemUIComponent.View;
 using SysFramework.Tools.SysLabel;

@@ -173,7 +173,7 @@ namespace TORTEZA.FileSystemUIComponent
         private System.Windows.Forms.ToolStripMenuItem activateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem checkPrerequisiteToolStripMenuItem;
         private SysFramework.Tools.SysTableLayout.SysTableLayoutPanel sysTableLayoutPanel_Views;
-        private SysFramework.Tools.PrinoVextrip.PrinoVextrip prinoVextrip;
+        private SysFramework.Tools.SysToolStrip.SysToolStrip sysToolStrip;
         private System.Windows.Forms.ToolStripButton toolStripBtn_Open;
         private System.Windows.Forms.ToolStripButton toolStripBtn_Extract;
         private System.Windows.Forms.ToolStripButton toolStrpBtn_Buy;

@@ -1039,7 +1039,8 @@ namespace TORTEZA.FileSystemUIComponent
                 #endregion
 
                 //For the selection of single file.
-                strSourceFileName = DoOpenFileDialog();
+                if (Common.AppSettings.IsViewerVHDX)
+                    strSourceFileName = DoOpenFileDialog();
 
                 if (!string.IsNullOrEmpty(strSourceFileName))
                     lstPath.Add(strSourceFileName);
@@ -2011,8 +2012,7 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void StopExtract()
         {
-            // The flag is never reset in this class, so copies in later SaveFile calls also stop
-            // at their first chunk.
+            // The flag is reset by the presenter when the next export starts.
             blStopExport = true;
 
             if (m_StorageReader != null)
@@ -2353,9 +2353,9 @@ namespace TORTEZA.FileSystemUIComponent
                 
                 //For deleted file scan
                 if (p_FormattedScan)
-                    objFSReaderScanParams.ScanType = ScanType.DELETED_FILES_ONLY;
+                    objFSReaderScanParams.ScanType = ScanType.FormattedScan;
                 else
-                    objFSReaderScanParams.ScanType = ScanType.ACTIVE_FILES_ONLY;
+                    objFSReaderScanParams.ScanType = ScanType.DeepScan;
                 
                 objFSReaderScanParams.CurrentPartitionInfoToScan = p_PartInfo;  
                 m_PartitionInfo = p_PartInfo;
@@ -2387,7 +2387,7 @@ namespace TORTEZA.FileSystemUIComponent
 
                 // Deleted-file scans can also have a second root left from an earlier format. Zero
                 // means no such root was found.
-                if (objFSReaderScanParams.ScanType == ScanType.DELETED_FILES_ONLY)
+                if (objFSReaderScanParams.ScanType == ScanType.FormattedScan)
                 {
                     Int64  intCrossRootFolder = objFileSystemCompPresenter.getRootFolderCrossFormatedPartition(p_PartInfo.PartitionID, objFSReaderScanParams.ScanType, 
                         intRootFolder);

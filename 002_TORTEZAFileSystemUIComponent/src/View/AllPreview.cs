@@ -3,7 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Data;
-using Common;
+using static TORTEZA.FileSystemUIComponent.Common;
 using SysFramework.Tools.SysDataGridView;
 
 namespace TORTEZA.FileSystemUIComponent.View
@@ -192,7 +192,9 @@ namespace TORTEZA.FileSystemUIComponent.View
             ArrayList arylstIDs = null;
             try
             {
-
+                arylstIDs = new ArrayList();
+                foreach (System.Collections.Generic.KeyValuePair<TORTEZA.FileSystemItems.FileID, string> objFile in m_objHelper.GetCheckedFiles(m_filesData))
+                    arylstIDs.Add(objFile.Key);
             }
             catch (Exception ex)
             {

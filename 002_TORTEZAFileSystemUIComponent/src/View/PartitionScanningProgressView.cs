@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Common;
+using static TORTEZA.FileSystemUIComponent.Common;
 using SysFramework.Tools;
 using SysFramework.Tools.SysButton;
 using SysFramework.Tools.SysPanel;
@@ -10,7 +10,7 @@ using SysFramework.Tools.SysLabel;
 using SysFramework.Tools.SysTableLayout;
 using SysFramework.Tools.SysPictureBox;
 using TORTEZA.FileSystemUIComponent.Properties;
-using Message = Common.Message;
+using Message = TORTEZA.FileSystemUIComponent.Common.Message;
 namespace TORTEZA.FileSystemUIComponent.View
 {
 	public class PartitionScanningProgressView : Form

@@ -233,7 +233,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                         continue;
                     }
                 }
-                driveLstView.View = View.LargeIcon;
+                driveLstView.View = System.Windows.Forms.View.LargeIcon;
                 // Selects the first hard disk item and shows its properties. If group 0 is empty
                 // this throws, the outer catch logs it, and the finally block still runs.
                 driveLstView.Groups[0].Items[0].Selected = true;

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TORTEZA.FileSystemUIComponent
+{
+    /// <summary>
+    /// The shell's file information, filled by SHGetFileInfo.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    public struct SHFILEINFO
+    {
+        public IntPtr hIcon;
+        public int iIcon;
+        public uint dwAttributes;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string szDisplayName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+        public string szTypeName;
+    }
+}
