@@ -728,8 +728,6 @@ namespace TORTEZA.FileSystemUIComponent
                 this.m_objScanningProgress.Enabled = false;// sysprogressbar counting is enabled still after progress exits
                 this.m_objScanningProgress.Close();
                 this.m_objScanningProgress.Dispose();
-                // Under Mono a dialog closed while disabled leaves this window disabled.
-                this.Enabled = true;
                 toolStripBtn_Open.Enabled = true;
                 m_FormattedScan = false;
                 scanFileToolStripMenuItem.Enabled = true;

@@ -184,8 +184,6 @@ namespace TORTEZA.FileSystemUIComponent
                     m_objExportProgress.Enabled = false;
                     m_objExportProgress.Close();
                     m_objExportProgress.Dispose();
-                    // Under Mono a dialog closed while disabled leaves this window disabled.
-                    Enabled = true;
                     if (exNavigationBar.SelectedPanel.Name != ("exNavigationPanelSearch"))
                         toolStripBtn_Extract.Enabled = true;
                     if (!m_StopClick)
@@ -279,7 +277,7 @@ namespace TORTEZA.FileSystemUIComponent
                             m_objExportProgress.Enabled = false;
                             m_objExportProgress.Close();
                             m_objExportProgress.Dispose();
-                            Enabled = true;
+                            
 
                             toolStripBtn_Extract.Enabled = true;
                             // Clearing the path and the flag ends the loop after a cancel.

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SYSLocalLibrary;
@@ -64,6 +65,41 @@ namespace TORTEZA.FileSystemUIComponent
                 objFileSystemComponent.Invoke(p_objAction);
             else
                 p_objAction();
+        }
+
+        /// <summary>
+        /// Closes the window's dialog of the given kind when its work is done, once it is open,
+        /// and waits until its loop has ended. It is disabled first so that it closes without
+        /// asking. (The window closes it as well, but under Mono a dialog disposed while its loop
+        /// runs keeps that loop running, and the loop sees a close only at its next message.)
+        /// </summary>
+        private void CloseDialog<T>() where T : Form
+        {
+            T objDialog = null;
+            for (int iTry = 0; iTry < 500; iTry++)
+            {
+                OnForm(delegate
+                {
+                    objDialog = Application.OpenForms.OfType<T>().FirstOrDefault(objForm => objForm.Visible);
+                    if (objDialog != null)
+                    {
+                        objDialog.Enabled = false;
+                        objDialog.DialogResult = DialogResult.OK;
+                        Timer objWake = new Timer { Interval = 1 };
+                        objWake.Tick += delegate { objWake.Dispose(); };
+                        objWake.Start();
+                    }
+                });
+                if (objDialog != null)
+                    break;
+                System.Threading.Thread.Sleep(10);
+            }
+            bool blOpen = objDialog != null;
+            for (int iTry = 0; iTry < 500 && blOpen; iTry++)
+            {
+                System.Threading.Thread.Sleep(10);
+                OnForm(delegate { blOpen = objDialog.Modal; });
+            }
         }
 
         #region Texts
@@ -179,6 +215,7 @@ namespace TORTEZA.FileSystemUIComponent
             m_ScanType = p_blFormatted ? ScanType.FormattedScan : ScanType.DeepScan;
             m_objPartitionID = p_objPartitionInfo.PartitionID;
             objViewModelManager.scanPartition(p_objPartitionInfo, p_blFormatted);
+            CloseDialog<View.PartitionScanningProgressView>();
         }
 
         /// <summary>
@@ -414,6 +451,8 @@ namespace TORTEZA.FileSystemUIComponent
                 objViewModelManager.m_SaveFile = false;
             }
             e.Cancel = m_StopExtract;
+            if (objFileSystemComponent.m_objExportWorker != null && objFileSystemComponent.m_objExportWorker.IsBusy)
+                CloseDialog<View.ExportProgressView>();
         }
 
         internal void StopExtract()

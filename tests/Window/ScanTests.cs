@@ -1,0 +1,143 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TORTEZA.FileSystemUIComponent.View;
+using Xunit;
+
+namespace WindowTests
+{
+    public class ScanTests : WindowTestBase
+    {
+        private void MakeDataPartition()
+        {
+            DiskFile(@"Data\readme.txt", "hello");
+            DiskFile(@"Data\docs\letters\a.txt", "dear sir");
+            Directory.CreateDirectory(Path.Combine(DiskFolder, "Data", "pics"));
+            DiskFile(@"Media\clip.bin", "1234");
+        }
+
+        private string StoredScan(string scanType)
+        {
+            return Directory.GetFiles(Path.Combine(WorkDirectory, "Storage"), "*_" + scanType + ".sqlite").Single();
+        }
+
+        private static bool IsBold(TreeNode node)
+        {
+            return node.NodeFont != null && node.NodeFont.Bold;
+        }
+
+        [Fact]
+        public void ScanShowsThePartitionAndItsFoldersAndNestedFoldersOpenBelowTheirParent()
+        {
+            MakeDataPartition();
+            StartWindow();
+
+            ClickScan(0, false);
+
+            Assert.Equal(new[] { "Data (C:)", " Data", "  docs", "  pics" }, TreeTexts(ExploreTree));
+            Assert.Equal(TreeTexts(ExploreTree), TreeTexts(SearchTree));
+            Assert.Equal(FormBorderStyle.Sizable, Window.FormBorderStyle);
+            Assert.True(Field<ToolStripButton>(Window, "toolStripBtn_Extract").Visible);
+
+            ClickNode(ExploreTree, FindNode(ExploreTree, "docs"));
+            Assert.Equal(new[] { "Data (C:)", " Data", "  docs", "   letters", "  pics" }, TreeTexts(ExploreTree));
+            Assert.True(File.Exists(StoredScan("DeepScan")));
+        }
+
+        [Fact]
+        public void ScanningDialogShowsThePartitionAndAPercentageRisingTo100()
+        {
+            for (int i = 0; i < 200; i++)
+                DiskFile(@"Data\f" + i + ".txt", "x");
+            StartWindow();
+            List<string> percentages = new List<string>();
+            string partition = null;
+            WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible, () =>
+            {
+                PartitionScanningProgressView dialog = Window.m_objScanningProgress;
+                partition = Field<Label>(dialog, "lblFileNameVal").Text;
+                Timer sample = new Timer { Interval = 1 };
+                sample.Tick += delegate { percentages.Add(Field<Label>(dialog, "lblProgressVal").Text); };
+                dialog.FormClosing += delegate { sample.Stop(); percentages.Add(Field<Label>(dialog, "lblProgressVal").Text); };
+                sample.Start();
+            });
+
+            ClickScan(0, false);
+
+            Assert.Equal("Disk0 : Data : C:", partition);
+            List<int> values = percentages.Where(text => text.EndsWith("%")).Select(text => int.Parse(text.TrimEnd('%'))).ToList();
+            Assert.Equal(100, values.Last());
+            Assert.Equal(values.OrderBy(value => value), values);
+        }
+
+        [Fact]
+        public void StopAsksThenEndsTheScanAndTheWindowStaysUsable()
+        {
+            for (int i = 0; i < 3000; i++)
+                DiskFile(@"Data\f" + i + ".txt", "x");
+            StartWindow();
+            Answer = text => DialogResult.Yes;
+            WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible,
+                () => Field<Button>(Window.m_objScanningProgress, "sysButton_Stop").PerformClick());
+
+            ClickScan(0, false);
+
+            Assert.Contains("Do you want to stop the current process?", Alerts);
+            Assert.True(Window.Enabled);
+            ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
+            int listed = Window.m_objExploreUsrCntrl.m_filesData.Rows.Count;
+            Assert.InRange(listed, 0, 2999);
+        }
+
+        [Fact]
+        public void FormattedScanStoresItsOwnScanAndShowsTheFolders()
+        {
+            MakeDataPartition();
+            StartWindow();
+
+            ClickScan(0, true);
+
+            Assert.Equal(new[] { "Data (C:)", " Data", "  docs", "  pics" }, TreeTexts(ExploreTree));
+            Assert.True(File.Exists(StoredScan("FormattedScan")));
+            Assert.False(Directory.GetFiles(Path.Combine(WorkDirectory, "Storage"), "*_DeepScan.sqlite").Any());
+        }
+
+        [Fact]
+        public void ScanningAgainAsksAndYesLoadsTheStoredScanWithFoldersHoldingItemsInBold()
+        {
+            MakeDataPartition();
+            StartWindow();
+            ClickScan(0, false);
+            DiskFile(@"Data\later.txt", "added after the scan");
+            Field<ToolStripButton>(Window, "toolStripBtnBack").PerformClick();
+            Answer = text => text.StartsWith("A scan of this partition is stored") ? DialogResult.Yes : DialogResult.OK;
+
+            ClickScan(0, false);
+
+            Assert.Contains(Alerts, text => text.StartsWith("A scan of this partition is stored"));
+            TreeNode root = FindNode(ExploreTree, "Data");
+            Assert.True(IsBold(root));
+            Assert.False(IsBold(FindNode(ExploreTree, "pics")));
+            ClickNode(ExploreTree, root);
+            Assert.Equal(1, Window.m_objExploreUsrCntrl.m_filesData.Rows.Count);
+        }
+
+        [Fact]
+        public void ScanningAgainAndAnsweringNoScansAfresh()
+        {
+            MakeDataPartition();
+            StartWindow();
+            ClickScan(0, false);
+            DiskFile(@"Data\later.txt", "added after the scan");
+            Field<ToolStripButton>(Window, "toolStripBtnBack").PerformClick();
+            Answer = text => text.StartsWith("A scan of this partition is stored") ? DialogResult.No : DialogResult.OK;
+
+            ClickScan(0, false);
+
+            ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
+            Assert.Equal(2, Window.m_objExploreUsrCntrl.m_filesData.Rows.Count);
+        }
+    }
+}
