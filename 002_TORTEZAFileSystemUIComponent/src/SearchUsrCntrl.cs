@@ -97,7 +97,7 @@ namespace TORTEZA.FileSystemUIComponent
             string strReaderID = (string)((TagProperies)objRoot.Tag).objTag;
             List<object> lstFolders = new List<object>();
             foreach (SysFolder objFolder in m_objHelper.GetCheckedFolders(objRoot.Nodes))
-                AddWithSubfolders(objFolder.FolderID.FolderNodeNumber, lstFolders);
+                AddWithSubfolders(objFolder.FolderID, lstFolders);
             if (lstFolders.Count == 0)
             {
                 SysUtil.ShowAlert(Common.AppSettings.Company, Common.AppSettings.Product, Common.Message.FILESYSTEMUICOMPONENT_EXPORT_SELECT_FOLDRS, Choice.OK, IconType.Info);
@@ -128,21 +128,20 @@ namespace TORTEZA.FileSystemUIComponent
         /// <summary>
         /// Adds the folder and the folders below it, as the data layer holds them.
         /// </summary>
-        private void AddWithSubfolders(long p_lngFolderNode, List<object> p_lstFolders)
+        private void AddWithSubfolders(FolderID p_objFolderID, List<object> p_lstFolders)
         {
             SysFolder objFolder = new SysFolder();
-            objFolder.FolderID = new FolderID();
-            objFolder.FolderID.FolderNodeNumber = p_lngFolderNode;
+            objFolder.FolderID = p_objFolderID;
             p_lstFolders.Add(objFolder);
-            DataSet dsChildren = m_objHelper.m_ObjManager.getAllChildFolderItem(p_lngFolderNode);
+            DataSet dsChildren = m_objHelper.m_ObjManager.getAllChildFolderItem(p_objFolderID.FolderNodeNumber);
             if (dsChildren == null || dsChildren.Tables.Count == 0)
                 return;
             foreach (DataRow objRow in dsChildren.Tables[0].Rows)
             {
-                long lngChild = Convert.ToInt64(objRow["FolderNodeNumber"]);
+                string strChild = objRow["FolderNodeNumber"].ToString();
                 // The root folder is its own parent.
-                if (lngChild != p_lngFolderNode)
-                    AddWithSubfolders(lngChild, p_lstFolders);
+                if (strChild != p_objFolderID.FolderNodeNumber.ToString())
+                    AddWithSubfolders(new FolderID(p_objFolderID.ReaderID, p_objFolderID.PartitionID.PartitionIdOrOffset.ToString(), strChild), p_lstFolders);
             }
         }
 

@@ -57,7 +57,8 @@ namespace WindowTests
             StorageDAL.DataAccessLayerClass.Instance().Stoptransaction();
             Directory.SetCurrentDirectory(_oldDirectory);
             Directory.Delete(WorkDirectory, true);
-            Directory.Delete(DiskFolder, true);
+            if (Directory.Exists(DiskFolder))
+                Directory.Delete(DiskFolder, true);
         }
 
         /// <summary>Writes a file of the disk folder: the first part of the path is the partition.</summary>
@@ -92,12 +93,26 @@ namespace WindowTests
 
         protected static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            return (T)Member(owner, type => type.GetField(name, Everything)).GetValue(owner);
         }
 
         protected static void Call(object owner, string name, params object[] arguments)
         {
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+            Member(owner, type => type.GetMethod(name, Everything)).Invoke(owner, arguments);
+        }
+
+        private const BindingFlags Everything = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
+
+        /// <summary>The member of the owner's class or of the class it derives from.</summary>
+        private static TMember Member<TMember>(object owner, Func<Type, TMember> find) where TMember : MemberInfo
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                TMember member = find(type);
+                if (member != null)
+                    return member;
+            }
+            throw new MissingMemberException(owner.GetType().Name);
         }
 
         protected PartitionViewUsrCntrl PartitionView
