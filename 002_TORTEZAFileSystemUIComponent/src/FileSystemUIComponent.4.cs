@@ -85,10 +85,10 @@ namespace TORTEZA.FileSystemUIComponent
                         // folder. Only a failure whose message contains "Access to the path"
                         // aborts with a permission alert; any other failure is logged and the
                         // export still starts.
-                        using (File.Create(strDestPath + @"\Sys01.tmp"))
+                        using (File.Create(Path.Combine(strDestPath, "Sys01.tmp")))
                         {
                         }
-                        File.Delete(strDestPath + @"\Sys01.tmp");
+                        File.Delete(Path.Combine(strDestPath, "Sys01.tmp"));
                     }
                     catch (Exception ex)
                     {
@@ -197,9 +197,8 @@ namespace TORTEZA.FileSystemUIComponent
                             UseShellExecute = true,
                             Verb = "open"
                         });
-                    // The report path is relative to the application base directory, not to the
-                    // destination folder.
-                    string strReportFile = AppDomain.CurrentDomain.BaseDirectory + m_strExportReportPath;
+                    // The report is the one the export wrote in the destination folder.
+                    string strReportFile = Path.Combine(m_ObjStrDestPath, "FailureReport.csv");
                     if (File.Exists(strReportFile))
                     {
                         if (objResult == DialogResult.OK)
@@ -276,7 +275,6 @@ namespace TORTEZA.FileSystemUIComponent
 
                             m_objExportProgress.Enabled = false;
                             m_objExportProgress.Close();
-                            m_objExportProgress.Dispose();
                             
 
                             toolStripBtn_Extract.Enabled = true;
@@ -333,10 +331,10 @@ namespace TORTEZA.FileSystemUIComponent
 
                     try
                     {
-                        using (File.Create(strDestPath + @"\Sys01.tmp"))
+                        using (File.Create(Path.Combine(strDestPath, "Sys01.tmp")))
                         {
                         }
-                        File.Delete(strDestPath + @"\Sys01.tmp");
+                        File.Delete(Path.Combine(strDestPath, "Sys01.tmp"));
                     }
                     catch (Exception ex)
                     {
@@ -414,10 +412,10 @@ namespace TORTEZA.FileSystemUIComponent
 
                     try
                     {
-                        using (File.Create(strDestPath + @"\Sys01.tmp"))
+                        using (File.Create(Path.Combine(strDestPath, "Sys01.tmp")))
                         {
                         }
-                        File.Delete(strDestPath + @"\Sys01.tmp");
+                        File.Delete(Path.Combine(strDestPath, "Sys01.tmp"));
                     }
                     catch (Exception ex)
                     {

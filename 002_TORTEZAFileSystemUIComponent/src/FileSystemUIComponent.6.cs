@@ -318,8 +318,8 @@ namespace TORTEZA.FileSystemUIComponent
         private void f_ToolStrpMnuItm_Click(object sender, EventArgs e)
         {
             // Does nothing while the Close button is disabled, so the keyboard shortcut follows
-            // the same rule as the button.
-            if (!toolStripBtn_Close.Enabled)
+            // the same rule as the button, or while no source is open.
+            if (!toolStripBtn_Close.Enabled || sysTreeViewExplore.Nodes.Count == 0)
                 return;
 
             TreeNode treenode = null;
@@ -626,7 +626,7 @@ namespace TORTEZA.FileSystemUIComponent
         /// <summary>
         /// Returns to the partition view. If a scan is running, or folders have been queued while
         /// the explore tree has nodes, the user must confirm stopping first. Transactions and the
-        /// scan are then stopped and all results are cleared.
+        /// scan are then stopped and the lists cleared; the trees stay for Forward.
         /// </summary>
         private void toolStripBtnBack_Click(object sender, EventArgs e)
         {
@@ -643,8 +643,6 @@ namespace TORTEZA.FileSystemUIComponent
             m_blStopCurrentProcess = true;
             m_blIsScanning = false;
 
-            sysTreeViewExplore.Nodes.Clear();
-            sysTreeViewSearch.Nodes.Clear();
             m_objExploreUsrCntrl.ClearDataView();
             panel_Body.Controls.Remove(nonFlickerSplitContainer_Navigate);
             if (m_objSrchUsrCntrl != null)

@@ -247,7 +247,9 @@ namespace TORTEZA.FileSystemUIComponent
                     if (f_objAddFileSystemViewPresenter != null)
                         f_objAddFileSystemViewPresenter.FileClosed(objReader.FilePath);
 
-                m_dictReaderIDToReaderObjMap.Remove(p_strReaderID);
+                // The partition view's disk reader stays for the next scans of its partitions.
+                if (objReader != m_objStorageReader)
+                    m_dictReaderIDToReaderObjMap.Remove(p_strReaderID);
             }
         }
 
@@ -1867,8 +1869,9 @@ namespace TORTEZA.FileSystemUIComponent
 
                 // Each segment becomes one directory level. Empty segments from leading, trailing
                 // or doubled separators are skipped, and characters invalid in file names are
-                // replaced with '_' before each level is created.
-                FolderPaths = p_strFilePath.Split(Path.DirectorySeparatorChar);
+                // replaced with '_' before each level is created. Stored paths use '\' on every
+                // system.
+                FolderPaths = p_strFilePath.Split('\\', Path.DirectorySeparatorChar);
 
                 if ((FolderPaths != null) && (FolderPaths.Length != 0))
                 {
@@ -1898,13 +1901,14 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 if (ConfigurationSettings.IsExportReportGenerated)
                 {
-                    // Over-long paths are detected by the exception message text. They are
-                    // recorded in their own CSV, and the file is redirected into a "CDTPL" folder
-                    // directly under the destination root instead of the deep folder chain.
-                    if (objExc.Message.Contains("The specified path, file name, or both are too long"))
+                    // Over-long paths are detected by the exception type (its message differs
+                    // between runtimes). They are recorded in their own CSV, and the file is
+                    // redirected into a "CDTPL" folder directly under the destination root instead
+                    // of the deep folder chain.
+                    if (objExc is PathTooLongException)
                     {
-                        // The long-path CSV is created once per manager lifetime, since the flag
-                        // is never cleared in this class.
+                        // The long-path CSV is created once per export: the presenter clears the
+                        // flag when an export starts.
                         if (!m_boolIsLongPathCSVGenerated)
                         {
                             m_boolIsLongPathCSVGenerated = CreateLongPathCSVReports(p_strDestPath);
