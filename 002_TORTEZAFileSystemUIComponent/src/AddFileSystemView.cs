@@ -75,7 +75,12 @@ namespace TORTEZA.FileSystemUIComponent
             m_btnCancel.DialogResult = DialogResult.Cancel;
             AcceptButton = m_btnAdd;
             CancelButton = m_btnCancel;
-            Load += delegate { AddFileSystemViewPresenter.GetPresenterInstance().ReadFormLabelsFromResourceFile(); };
+            // The view is kept for the next opening: its labels are read in the language of each.
+            VisibleChanged += delegate
+            {
+                if (Visible)
+                    AddFileSystemViewPresenter.GetPresenterInstance().ReadFormLabelsFromResourceFile();
+            };
         }
 
         internal string LabelTitle

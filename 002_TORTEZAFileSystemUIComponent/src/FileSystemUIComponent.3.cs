@@ -388,6 +388,8 @@ namespace TORTEZA.FileSystemUIComponent
 
                     closeAltCToolStripMenuItem.Enabled = true;
                     toolStripBtn_Close.Enabled = true;
+                    // The trees are in the results view, which the partition view may cover.
+                    toolStripButton1_Click(toolStripBtnForward, e);
                 }
 
                 DateTime dtEnd = DateTime.Now;
@@ -793,10 +795,9 @@ namespace TORTEZA.FileSystemUIComponent
             TagProperies objTagTreeNode = null;
             try
             {
-                // The device node is taken as the last top-level node by the explorer tree's
-                // count, for both trees. Both trees therefore need the same number of top-level
-                // nodes when this runs.
-                TreeNode objDevice = p_objTreeView.Nodes[sysTreeViewExplore.Nodes.Count - 1];
+                // The device node is the source node AddFileNodeToTreeView stored for this tree;
+                // UpdateTreeNodes puts it in the tree once the source is read.
+                TreeNode objDevice = p_objTreeView == sysTreeViewExplore ? m_objRootNodeExplorer : m_objRootNodesearch;
 
                 #region Adding One Paritions to the Selected Partitions
 
@@ -841,9 +842,8 @@ namespace TORTEZA.FileSystemUIComponent
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddPartitions(PartitionInfo[] p_objPartitions, ref SysTreeView p_objTreeView)
         {
-            // The same last-device rule applies here. This lookup sits outside the try, so an
-            // empty tree throws to the caller instead of being logged.
-            TreeNode objDevice = p_objTreeView.Nodes[sysTreeViewExplore.Nodes.Count - 1];
+            // The same device rule applies here.
+            TreeNode objDevice = p_objTreeView == sysTreeViewExplore ? m_objRootNodeExplorer : m_objRootNodesearch;
             TreeNode m_objNodeExplorer = null;
             TagProperies objTagTreeNode = null;
 

@@ -160,7 +160,7 @@ namespace TORTEZA.FileSystemUIComponent
 
 
             // Refreshing Search Tab
-            if (m_objSrchUsrCntrl == null) m_objSrchUsrCntrl = new SearchUsrCntrl();
+            if (m_objSrchUsrCntrl == null) InitSearchControl();
             // The same grid swap as on the Explore tab. It has to happen before ResetSearch and
             // the header writes so that both act on the grid that is shown.
             if (m_objSrchUsrCntrl._newDataGridView != null)

@@ -148,6 +148,10 @@ namespace TORTEZA.FileSystemUIComponent
             objForm.ExitToolStripButtonText = GetResourceName("FILESYSTEMUICOMPONENT_TOOLSTRIP_EXIT");
             objForm.ExitBtnToolTip = GetResourceName("FILESYSTEMUICOMPONENT_TOOLSTRIP_EXIT_TOOLTIP");
             objForm.UpgradeToProToolStripButtonText = GetResourceName("FILESYSTEMUICOMPONENT_TOOLSTRIP_BUY");
+            // The form has no property for this button's tool tip: the button is found by name.
+            foreach (ToolStrip objStrip in objForm.Controls.Find("sysToolStrip", true).OfType<ToolStrip>())
+                foreach (ToolStripItem objItem in objStrip.Items.Find("toolStrpBtn_UpgradeToPro", false))
+                    objItem.ToolTipText = GetResourceName("FILESYSTEMUICOMPONENT_TOOLSTRIP_BUY") + " (Alt+U)";
             objForm.UpgradeToPro = GetResourceName("FILESYSTEMUICOMPONENT_UPGRADE_TO_PRO");
             objForm.CloseBtnToolTip = GetResourceName("FILESYSTEMUICOMPONENT_CLOSE_TOOLTIP");
             objForm.RefreshView = GetResourceName("FILESYSTEMUICOMPONENT_TOOLSTRIP_REFRESH");
@@ -185,10 +189,13 @@ namespace TORTEZA.FileSystemUIComponent
         /// </summary>
         internal void CheckPreRequisiteClick(bool p_blAtStart)
         {
+            // The file as it is now, and the name compared as ViewModelManager compares it (any case).
+            Common.m_objDicDifferentReaders.Clear();
             Common.ReadXmlFile("StorageReader.xml");
-            Common.DifferentReaders objReader;
+            Common.DifferentReaders objReader = Common.m_objDicDifferentReaders.Values.FirstOrDefault(objEntry =>
+                string.Equals(objEntry.ReaderName, Common.AppSettings.ReaderName, StringComparison.OrdinalIgnoreCase));
             string strMissing = null;
-            if (!Common.m_objDicDifferentReaders.TryGetValue(Common.AppSettings.ReaderName ?? string.Empty, out objReader))
+            if (objReader == null)
                 strMissing = "XML" + Path.DirectorySeparatorChar + "StorageReader.xml : " + Common.AppSettings.ReaderName;
             else if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, objReader.Dll)))
                 strMissing = objReader.Dll;
@@ -219,11 +226,20 @@ namespace TORTEZA.FileSystemUIComponent
         }
 
         /// <summary>
-        /// Opens a disk image (AddFileSystemView) and scans it.
+        /// Whether AddFileNode set up a source node since StartClick began.
+        /// </summary>
+        private bool m_blFileNodeAdded;
+
+        /// <summary>
+        /// Opens a disk image (AddFileSystemView) and scans it; the source node the reader set up,
+        /// with its partitions, then enters both trees.
         /// </summary>
         internal void StartClick()
         {
+            m_blFileNodeAdded = false;
             objViewModelManager.Start();
+            if (m_blFileNodeAdded)
+                objFileSystemComponent.UpdateTreeNodes();
         }
 
         internal void CloseFile(string p_strReaderID)
@@ -248,6 +264,7 @@ namespace TORTEZA.FileSystemUIComponent
 
         internal void AddFileNode(string p_strFilePath, string p_strReaderID)
         {
+            m_blFileNodeAdded = true;
             OnForm(delegate { objFileSystemComponent.AddFileNodeToTreeView(p_strFilePath, p_strReaderID); });
         }
 
@@ -430,6 +447,9 @@ namespace TORTEZA.FileSystemUIComponent
             string strDestPath = objParams.strDestPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             objViewModelManager.blStopExport = false;
             objViewModelManager.m_SaveFile = true;
+            // Each export writes its own failure and long-path reports in its destination.
+            objViewModelManager.m_boolIsCSVGenerated = false;
+            objViewModelManager.m_boolIsLongPathCSVGenerated = false;
             try
             {
                 if (objParams.listFileIdsAndPath != null)
@@ -451,7 +471,12 @@ namespace TORTEZA.FileSystemUIComponent
                 objViewModelManager.m_SaveFile = false;
             }
             e.Cancel = m_StopExtract;
-            if (objFileSystemComponent.m_objExportWorker != null && objFileSystemComponent.m_objExportWorker.IsBusy)
+            // A stopped export's dialog is closed already when Stop closed it; when the free space
+            // question ended the export, it is still open (under Mono a disabled form ignores Close).
+            bool blDialogOpen = !m_StopExtract;
+            if (m_StopExtract)
+                OnForm(delegate { blDialogOpen = Application.OpenForms.OfType<View.ExportProgressView>().Any(objForm => objForm.Visible); });
+            if (blDialogOpen && objFileSystemComponent.m_objExportWorker != null && objFileSystemComponent.m_objExportWorker.IsBusy)
                 CloseDialog<View.ExportProgressView>();
         }
 
