@@ -72,11 +72,12 @@ namespace TORTEZA.FileSystemUIComponent
         /// and waits until its loop has ended. It is disabled first so that it closes without
         /// asking. (The window closes it as well, but under Mono a dialog disposed while its loop
         /// runs keeps that loop running, and the loop sees a close only at its next message.)
+        /// Without p_blWaitForOpen only a dialog open now is closed.
         /// </summary>
-        private void CloseDialog<T>() where T : Form
+        private void CloseDialog<T>(bool p_blWaitForOpen) where T : Form
         {
             T objDialog = null;
-            for (int iTry = 0; iTry < 500; iTry++)
+            for (int iTry = 0; iTry < (p_blWaitForOpen ? 500 : 1); iTry++)
             {
                 OnForm(delegate
                 {
@@ -222,7 +223,7 @@ namespace TORTEZA.FileSystemUIComponent
             m_ScanType = p_blFormatted ? ScanType.FormattedScan : ScanType.DeepScan;
             m_objPartitionID = p_objPartitionInfo.PartitionID;
             objViewModelManager.scanPartition(p_objPartitionInfo, p_blFormatted);
-            CloseDialog<View.PartitionScanningProgressView>();
+            CloseDialog<View.PartitionScanningProgressView>(true);
         }
 
         /// <summary>
@@ -473,11 +474,8 @@ namespace TORTEZA.FileSystemUIComponent
             e.Cancel = m_StopExtract;
             // A stopped export's dialog is closed already when Stop closed it; when the free space
             // question ended the export, it is still open (under Mono a disabled form ignores Close).
-            bool blDialogOpen = !m_StopExtract;
-            if (m_StopExtract)
-                OnForm(delegate { blDialogOpen = Application.OpenForms.OfType<View.ExportProgressView>().Any(objForm => objForm.Visible); });
-            if (blDialogOpen && objFileSystemComponent.m_objExportWorker != null && objFileSystemComponent.m_objExportWorker.IsBusy)
-                CloseDialog<View.ExportProgressView>();
+            if (objFileSystemComponent.m_objExportWorker != null && objFileSystemComponent.m_objExportWorker.IsBusy)
+                CloseDialog<View.ExportProgressView>(!m_StopExtract);
         }
 
         internal void StopExtract()
