@@ -78,6 +78,9 @@ namespace TORTEZA.FileSystemUIComponent
 
                         sysTreeViewExplore.Visible = true;
                         sysTreeViewSearch.Visible = false;
+                        // The shown tree takes the focus, which may have been in the control just
+                        // removed (Mono leaves it there, and the shortcut keys with it).
+                        sysTreeViewExplore.Focus();
                         // While a scan runs the label is left to the scanning code, and only idle
                         // views show the item count.
                         if (!m_blIsScanning)
@@ -101,6 +104,7 @@ namespace TORTEZA.FileSystemUIComponent
 
                         sysTreeViewExplore.Visible = false;
                         sysTreeViewSearch.Visible = true;
+                        sysTreeViewSearch.Focus();
                         break;
                     default:
                         break;

@@ -90,11 +90,16 @@ namespace DevComponents.DotNetBar.SuperGrid
             m_objColumn = p_objColumn;
         }
 
-        /// <summary>The header text the user sees.</summary>
+        /// <summary>The header text the user sees; a new text shows at once.</summary>
         public string HeaderText
         {
             get { return m_objColumn.HeaderText; }
-            set { m_objColumn.HeaderText = value; }
+            set
+            {
+                m_objColumn.HeaderText = value;
+                if (m_objColumn.DataGridView != null)
+                    m_objColumn.DataGridView.Invalidate();
+            }
         }
     }
 }

@@ -58,10 +58,13 @@ namespace WindowTests
             Press(Keys.Control | Keys.D2);
             Assert.Same(Item<ExNavigationPanel>("exNavigationPanelSearch"), bar.SelectedPanel);
             Assert.Same(results.Panel2, Window.m_objSrchUsrCntrl.Parent);
+            Field<TextBox>(Window.m_objSrchUsrCntrl, "m_txtName").Focus();
             Press(Keys.Control | Keys.D1);
             Assert.Same(Item<ExNavigationPanel>("exNavigationPanelExplore"), bar.SelectedPanel);
             Assert.Same(results.Panel2, Window.m_objExploreUsrCntrl.Parent);
             Assert.Null(Window.m_objSrchUsrCntrl.Parent);
+            // The keys reach the window through the focused control, which must not be the one removed.
+            Assert.True(ExploreTree.Focused);
 
             Press(Keys.Control | Keys.S);
             Assert.StartsWith("Saving is available in the full version.", Alerts.Last());

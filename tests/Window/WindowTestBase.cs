@@ -129,8 +129,6 @@ namespace WindowTests
         protected void ClickScan(int partitionIndex, bool formatted)
         {
             List<Button> buttons = Field<List<Button>>(PartitionView, formatted ? "m_FormateddScanButtonList" : "m_listButton");
-            buttons[partitionIndex].Focus();
-            PumpUntil(() => buttons[partitionIndex].Focused);
             buttons[partitionIndex].PerformClick();
             PumpUntil(() => !Window.m_blIsScanning);
         }

@@ -38,16 +38,17 @@ namespace TORTEZA.FileSystemUIComponent.View
         #region Constructor
         public PartitionViewUsrCntrl()
         {
-            // InitializeComponent must run first, because the helpers below use pnlPropertyView
-            // and driveLstView.
+            // The button lists come first: the list's Resize handler rebuilds them while
+            // InitializeComponent lays the view out. InitializeComponent must run before the
+            // helpers below, because they use pnlPropertyView and driveLstView.
+            m_listButton = new List<Button>();
+            m_FormateddScanButtonList = new List<Button>();
             InitializeComponent();
             m_objPropertyGrid = new PropertyGrid();
             setPropertyGridView();
             fillImageList();
             m_ObjPropList = new List<string>();
             addPropList();
-            m_listButton = new List<Button>();
-            m_FormateddScanButtonList = new List<Button>();
         }
         #endregion
 
@@ -348,7 +349,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 
             try
             {
-                string f_GUID = getGUIDFromattedDriveText();
+                string f_GUID = getGUIDFromattedDriveText(sender);
 
                 // Stale context-menu entries are cleared before the scan starts, so the menu
                 // cannot fire again for an old item.
@@ -361,7 +362,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                 if (m_ObjBtn != null)
                     m_ObjBtn.Dispose();
 
-                // The handler may receive null when no focused button or GUID matched a partition.
+                // The handler may receive null when no GUID matched a partition.
                 if (eGetPartitionFormattedScan != null)
                     eGetPartitionFormattedScan(f_PartInfo);
             }
@@ -399,7 +400,7 @@ namespace TORTEZA.FileSystemUIComponent.View
             PartitionInfo f_PartInfo = null;
             try
             {
-                string _strVal = getDriveText();
+                string _strVal = getDriveText(sender);
                 if (driveLstView.ContextMenuStrip != null && driveLstView.ContextMenuStrip.Items.Count > 0)
                     driveLstView.ContextMenuStrip.Items.Clear();
 
@@ -409,7 +410,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                 if (m_ObjBtn != null)
                     m_ObjBtn.Dispose();
 
-                // Raised with the partition of the Scan button that has focus; this can be null.
+                // Raised with the partition of the clicked Scan button; this can be null.
                 if (eGetPartitionForScan != null)
                     eGetPartitionForScan(f_PartInfo);
             }
@@ -421,7 +422,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 
         }
 
-        private string getDriveText()
+        private string getDriveText(object p_objButton)
         {
             string f_strVal = string.Empty;
             try
@@ -429,12 +430,11 @@ namespace TORTEZA.FileSystemUIComponent.View
 
                 // Button index i is taken as an index into driveLstView.Items. This relies on
                 // SetButtonStyle creating one button per item, in Items order. The clicked button
-                // holds focus, so the focused one identifies the item. If no button is focused,
-                // the result is empty and getSinglePartition returns null.
+                // identifies the item (under Mono a click does not always give it focus).
                 for (int i = 0; i < m_listButton.Count; i++)
                 {
                     Button btnScan = m_listButton[i];
-                    if (btnScan.Focused)
+                    if (btnScan == p_objButton)
                     {
                         f_strVal = driveLstView.Items[i].Tag.ToString();
                         break;
@@ -475,18 +475,18 @@ namespace TORTEZA.FileSystemUIComponent.View
             return f_strVal;
         }
 
-        private string getGUIDFromattedDriveText()
+        private string getGUIDFromattedDriveText(object p_objButton)
         {
             string f_strVal = string.Empty;
             try
             {
 
-                // Returns the GUID stored in the paired item's Tag rather than its display text.
-                // Returns empty when no formatted-scan button has focus.
+                // Returns the GUID stored in the clicked button's paired item's Tag rather than
+                // its display text.
                 for (int i = 0; i < m_FormateddScanButtonList.Count; i++)
                 {
                     Button btnScan = m_FormateddScanButtonList[i];
-                    if (btnScan.Focused)
+                    if (btnScan == p_objButton)
                     {
                         f_strVal = driveLstView.Items[i].Tag.ToString();
                     }
@@ -682,8 +682,9 @@ namespace TORTEZA.FileSystemUIComponent.View
             try
             {
                 // Moving the mouse drops any pending context-menu entries, so a menu can only
-                // appear right after a right click sets it up.
-                if (driveLstView.ContextMenuStrip != null && driveLstView.ContextMenuStrip.Items.Count > 0)
+                // appear right after a right click sets it up. An open menu keeps its entries
+                // (Mono raises a move on the list once the menu has opened).
+                if (driveLstView.ContextMenuStrip != null && driveLstView.ContextMenuStrip.Items.Count > 0 && !driveLstView.ContextMenuStrip.Visible)
                     driveLstView.ContextMenuStrip.Items.Clear();
             }
             catch (Exception ex)
@@ -700,18 +701,24 @@ namespace TORTEZA.FileSystemUIComponent.View
                 if (m_ObjBtn != null)
                     driveLstView.Controls.Remove(m_ObjBtn);
 
-                // GetItemAt returns null for a click on empty space. The Tag access below then
-                // throws, and the catch logs it.
+                // GetItemAt returns null for a click on empty space, which offers no scan and
+                // leaves the properties as they are.
                 m_Item = driveLstView.GetItemAt(e.X, e.Y);
 
+                // Mono opens the list's old menu before this handler runs; it is closed.
+                if (driveLstView.ContextMenuStrip != null)
+                    driveLstView.ContextMenuStrip.Close();
                 if (driveLstView.ContextMenuStrip != null && driveLstView.ContextMenuStrip.Items.Count > 0)
                     driveLstView.ContextMenuStrip.Items.Clear();
+                if (m_Item == null)
+                    return;
 
 
                 if (e.Button == MouseButtons.Right)
                 {
                     // A fresh context menu with a single Scan entry is attached on every right
-                    // click. The entry acts on m_Item, the item under the cursor.
+                    // click and shown at the cursor. The entry acts on m_Item, the item under the
+                    // cursor.
                     ContextMenuStrip f_ToolStrip = new ContextMenuStrip();
 
                     ToolStripMenuItem _toolStripMenuItem = new ToolStripMenuItem("Scan");
@@ -720,6 +727,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 
                     driveLstView.ContextMenuStrip = f_ToolStrip;
                     driveLstView.ContextMenuStrip.Items.Add(_toolStripMenuItem);
+                    f_ToolStrip.Show(driveLstView, e.Location);
 
                 }
 
@@ -809,6 +817,14 @@ namespace TORTEZA.FileSystemUIComponent.View
                     driveLstView.Controls.Add(b);
                     b.BringToFront();
                     m_FormateddScanButtonList.Add(b);
+                }
+                // Mono stacks the button brought to front last under the list's own item area,
+                // where it cannot be seen or clicked; adding it back stacks it above that area.
+                if (m_FormateddScanButtonList.Count > 0)
+                {
+                    Button f_LastButton = m_FormateddScanButtonList[m_FormateddScanButtonList.Count - 1];
+                    driveLstView.Controls.Remove(f_LastButton);
+                    driveLstView.Controls.Add(f_LastButton);
                 }
             }
             catch (Exception ex)
