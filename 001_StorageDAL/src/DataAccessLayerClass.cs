@@ -268,9 +268,26 @@ namespace StorageDAL
             }
             else if (instance is SysFolder)
             {
-                strQuery = "DELETE from SysFolder where FolderNodeNumber = " + (instance as SysFolder).FolderID.FolderNodeNumber +
-                           " and Name = '" + ((instance as SysFolder).Name ?? "").Replace("'", "") + "'";
-                
+                // What is queued runs first, so the folder's delete keeps its place after it.
+                commitTransaction();
+                try
+                {
+                    sqlCommand = new SQLiteCommand("DELETE from SysFolder where FolderNodeNumber = @FolderNodeNumber and Name = @Name", _sqliteConnectionInstance);
+                    sqlCommand.Parameters.AddWithValue("@FolderNodeNumber", (instance as SysFolder).FolderID.FolderNodeNumber);
+                    sqlCommand.Parameters.AddWithValue("@Name", ((instance as SysFolder).Name ?? "").Replace("'", ""));
+                    sqlCommand.ExecuteNonQuery();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex.StackTrace);
+                    Logger.Error(ex.Message);
+                }
+                finally
+                {
+                    if (sqlCommand != null)
+                        sqlCommand.Dispose();
+                }
+                return isDeleted;
             }
             // Delete statements share the insert queue, so they run in the same transaction and in
             // the same order as the inserts queued before them.

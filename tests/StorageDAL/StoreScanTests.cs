@@ -114,10 +114,10 @@ namespace StorageDALTests
         {
             // A node number can come back (a deleted item and a live one), so Delete matches the
             // name too; names are stored without apostrophes and Delete strips them the same way.
+            // The folders' inserts are still queued when the folder is deleted.
             StoreScan(NewFile(101, 6, "keep.txt"), NewFile(101, 6, "it's.txt"));
             Dal.Insert(NewFolder(8, 6, "Bob's"), null);
             Dal.Insert(NewFolder(8, 6, "Old"), null);
-            Dal.commitTransaction();
 
             Dal.Delete(NewFile(101, 6, "it's.txt"), null);
             Dal.Delete(NewFolder(8, 6, "Bob's"), null);
