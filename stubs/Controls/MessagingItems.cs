@@ -12,25 +12,10 @@ namespace TORTEZA.SysMessagingItems
 
     public class Attachment
     {
-        private readonly byte[] m_btArrData;
-
-        public Attachment()
-        {
-        }
-
-        public Attachment(AttachmentID p_objID, byte[] p_btArrData)
-        {
-            Attachment_ID = p_objID;
-            m_btArrData = p_btArrData;
-        }
-
         public AttachmentID Attachment_ID { get; set; }
 
         /// <summary>The attachment's bytes (null when it has none).</summary>
-        public byte[] AsArray
-        {
-            get { return m_btArrData; }
-        }
+        public byte[] AsArray { get; }
     }
 
     public class Mail

@@ -26,8 +26,6 @@ namespace CG.Controls.NavigationBar
     public class ExNavigationPanel : Panel
     {
         private Image m_objPanelImage;
-        private Image m_objFooterImage;
-        private bool m_blInFooter;
 
         internal event EventHandler HeaderChanged;
 
@@ -38,19 +36,10 @@ namespace CG.Controls.NavigationBar
             set { m_objPanelImage = value; RaiseHeaderChanged(); }
         }
 
-        /// <summary>Image of the small button shown in the footer row when the panel has no full header.</summary>
-        public Image FooterImage
-        {
-            get { return m_objFooterImage; }
-            set { m_objFooterImage = value; RaiseHeaderChanged(); }
-        }
+        /// <summary>Kept for the designer, which gives every panel a full header, not a footer button.</summary>
+        public Image FooterImage { get; set; }
 
-        /// <summary>When true the panel gets a small footer button instead of a full header.</summary>
-        public bool InFooter
-        {
-            get { return m_blInFooter; }
-            set { m_blInFooter = value; RaiseHeaderChanged(); }
-        }
+        public bool InFooter { get; set; }
 
         protected override void OnTextChanged(EventArgs e)
         {
@@ -69,16 +58,11 @@ namespace CG.Controls.NavigationBar
     {
         private const int CaptionHeight = 24;
         private const int HeaderHeight = 30;
-        private const int FooterHeight = 28;
-        private const int FooterButtonWidth = 32;
 
         private readonly List<ExNavigationPanel> m_lstPanels = new List<ExNavigationPanel>();
         private readonly Dictionary<ExNavigationPanel, Button> m_dicButtons = new Dictionary<ExNavigationPanel, Button>();
         private ExNavigationPanel m_objSelected;
         private Office2007NavigationBarRenderer m_objRenderer = new Office2007NavigationBarRenderer();
-        private int m_iPanelsVisible = int.MaxValue;
-        private bool m_blExpanded = true;
-        private bool m_blShowIndicator;
         private bool m_blRaisingClick;
         private Font m_objBoldFont;
 
@@ -98,28 +82,16 @@ namespace CG.Controls.NavigationBar
             }
         }
 
-        /// <summary>How many panels get a full header button; the others get a footer button.</summary>
-        public int PanelsVisible
-        {
-            get { return m_iPanelsVisible; }
-            set { m_iPanelsVisible = Math.Max(0, value); RefreshHeaders(); }
-        }
+        /// <summary>
+        /// Kept for the designer, which shows every panel's header (PanelsVisible is 0 only where the
+        /// bar is hidden) and the selected panel expanded, without an expansion indicator or splitter.
+        /// </summary>
+        public int PanelsVisible { get; set; }
 
-        /// <summary>False hides the selected panel's content, leaving the caption and the headers.</summary>
-        public bool Expanded
-        {
-            get { return m_blExpanded; }
-            set { m_blExpanded = value; RefreshHeaders(); }
-        }
+        public bool Expanded { get; set; }
 
-        /// <summary>Shows a mark at the right of the caption; clicking it toggles Expanded.</summary>
-        public bool ShowExpandsionIndicator
-        {
-            get { return m_blShowIndicator; }
-            set { m_blShowIndicator = value; Invalidate(); }
-        }
+        public bool ShowExpandsionIndicator { get; set; }
 
-        /// <summary>Kept for the designer: this bar has no splitter to drag, the header count is PanelsVisible.</summary>
         public bool SplitterLocked { get; set; }
 
         public Office2007NavigationBarRenderer Renderer
@@ -180,13 +152,6 @@ namespace CG.Controls.NavigationBar
                 base.OnClick(e);
         }
 
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            if (m_blShowIndicator && e.Button == MouseButtons.Left && IndicatorBounds().Contains(e.Location))
-                Expanded = !Expanded;
-        }
-
         private void OnHeaderClick(ExNavigationPanel p_objPanel)
         {
             SelectedPanel = p_objPanel;
@@ -208,20 +173,15 @@ namespace CG.Controls.NavigationBar
 
         private void RefreshHeaders()
         {
-            int iFull = 0;
             foreach (ExNavigationPanel objPanel in m_lstPanels)
             {
                 Button objButton = m_dicButtons[objPanel];
-                bool blFull = !objPanel.InFooter && iFull < m_iPanelsVisible;
-                if (blFull)
-                    iFull++;
-                objButton.Tag = blFull;
-                objButton.Text = blFull || (objPanel.FooterImage ?? objPanel.PanelImage) == null ? objPanel.Text : string.Empty;
-                objButton.Image = blFull ? objPanel.PanelImage : objPanel.FooterImage ?? objPanel.PanelImage;
+                objButton.Text = objPanel.Text;
+                objButton.Image = objPanel.PanelImage;
                 objButton.Font = objPanel == m_objSelected ? BoldFont : Font;
                 objButton.BackColor = objPanel == m_objSelected ? ControlPaint.Light(m_objRenderer.BorderColor, 1.2f) : SystemColors.Control;
                 objButton.FlatAppearance.BorderColor = m_objRenderer.BorderColor;
-                objPanel.Visible = objPanel == m_objSelected && m_blExpanded;
+                objPanel.Visible = objPanel == m_objSelected;
             }
             PerformLayout();
             Invalidate();
@@ -231,21 +191,11 @@ namespace CG.Controls.NavigationBar
         {
             base.OnLayout(e);
             int iWidth = Math.Max(0, Width - 2);
-            int iFooterCount = 0, iFullCount = 0;
-            foreach (Button objButton in m_dicButtons.Values)
+            int iTop = Height - 1 - m_lstPanels.Count * HeaderHeight;
+            for (int i = 0; i < m_lstPanels.Count; i++)
             {
-                if (objButton.Tag is bool && (bool)objButton.Tag) iFullCount++; else iFooterCount++;
-            }
-            int iBottom = Height - 1 - (iFooterCount > 0 ? FooterHeight : 0);
-            int iTop = iBottom - iFullCount * HeaderHeight;
-            int iFullIndex = 0, iFooterIndex = 0;
-            foreach (ExNavigationPanel objPanel in m_lstPanels)
-            {
-                Button objButton = m_dicButtons[objPanel];
-                if (objButton.Tag is bool && (bool)objButton.Tag)
-                    objButton.SetBounds(1, iTop + HeaderHeight * iFullIndex++, iWidth, HeaderHeight);
-                else
-                    objButton.SetBounds(1 + FooterButtonWidth * iFooterIndex++, iBottom, FooterButtonWidth, FooterHeight);
+                ExNavigationPanel objPanel = m_lstPanels[i];
+                m_dicButtons[objPanel].SetBounds(1, iTop + HeaderHeight * i, iWidth, HeaderHeight);
                 if (objPanel == m_objSelected)
                     objPanel.SetBounds(1, CaptionHeight + 1, iWidth, Math.Max(0, iTop - CaptionHeight - 1));
             }
@@ -269,11 +219,6 @@ namespace CG.Controls.NavigationBar
             RefreshHeaders();
         }
 
-        private Rectangle IndicatorBounds()
-        {
-            return new Rectangle(Width - CaptionHeight, 1, CaptionHeight - 2, CaptionHeight - 1);
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -292,12 +237,9 @@ namespace CG.Controls.NavigationBar
                     iTextLeft += iSize + 4;
                 }
                 TextRenderer.DrawText(e.Graphics, m_objSelected.Text, BoldFont,
-                    new Rectangle(iTextLeft, 0, Math.Max(0, Width - iTextLeft - CaptionHeight), CaptionHeight), ForeColor,
+                    new Rectangle(iTextLeft, 0, Math.Max(0, Width - iTextLeft), CaptionHeight), ForeColor,
                     TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             }
-            if (m_blShowIndicator)
-                TextRenderer.DrawText(e.Graphics, m_blExpanded ? "\u00AB" : "\u00BB", Font, IndicatorBounds(), ForeColor,
-                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             using (Pen objBorder = new Pen(m_objRenderer.BorderColor))
             {
                 e.Graphics.DrawRectangle(objBorder, 0, 0, Width - 1, Height - 1);

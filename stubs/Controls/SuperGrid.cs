@@ -6,13 +6,7 @@ namespace DevComponents.DotNetBar.SuperGrid
 {
     public class SuperGridControl : Control
     {
-        private readonly DataGridView m_objGrid;
         private readonly GridPanel m_objPrimaryGrid;
-
-        /// <summary>A grid control with a new, empty DataGridView filling it.</summary>
-        public SuperGridControl() : this(null)
-        {
-        }
 
         /// <summary>
         /// Wraps an existing DataGridView: when the grid already sits in a container, this control takes its
@@ -21,27 +15,20 @@ namespace DevComponents.DotNetBar.SuperGrid
         /// </summary>
         public SuperGridControl(DataGridView p_objGrid)
         {
-            m_objGrid = p_objGrid ?? new DataGridView();
-            Control objParent = m_objGrid.Parent;
+            Control objParent = p_objGrid.Parent;
             if (objParent != null)
             {
-                int iIndex = objParent.Controls.GetChildIndex(m_objGrid);
-                Bounds = m_objGrid.Bounds;
-                Dock = m_objGrid.Dock;
-                Anchor = m_objGrid.Anchor;
-                objParent.Controls.Remove(m_objGrid);
+                int iIndex = objParent.Controls.GetChildIndex(p_objGrid);
+                Bounds = p_objGrid.Bounds;
+                Dock = p_objGrid.Dock;
+                Anchor = p_objGrid.Anchor;
+                objParent.Controls.Remove(p_objGrid);
                 objParent.Controls.Add(this);
                 objParent.Controls.SetChildIndex(this, iIndex);
             }
-            m_objGrid.Dock = DockStyle.Fill;
-            Controls.Add(m_objGrid);
-            m_objPrimaryGrid = new GridPanel(m_objGrid);
-        }
-
-        /// <summary>The DataGridView the user sees.</summary>
-        public DataGridView Grid
-        {
-            get { return m_objGrid; }
+            p_objGrid.Dock = DockStyle.Fill;
+            Controls.Add(p_objGrid);
+            m_objPrimaryGrid = new GridPanel(p_objGrid);
         }
 
         public GridPanel PrimaryGrid

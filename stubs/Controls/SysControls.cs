@@ -86,7 +86,6 @@ namespace SysFramework.Tools.SysPanel
         private static readonly Color s_clrStraight = Color.FromArgb(101, 147, 207);
         private readonly ControlsStandIn.FormDragger m_objDragger;
         private MyEnum m_eBorder = MyEnum.None;
-        private bool m_blCurledEdge;
 
         public SysPanel()
         {
@@ -100,12 +99,8 @@ namespace SysFramework.Tools.SysPanel
             set { DoubleBuffered = value; }
         }
 
-        /// <summary>Draws the border with cut corners.</summary>
-        public bool IsCurledEdge
-        {
-            get { return m_blCurledEdge; }
-            set { m_blCurledEdge = value; Invalidate(); }
-        }
+        /// <summary>Kept for the designer, which sets false: the border has square corners.</summary>
+        public bool IsCurledEdge { get; set; }
 
         /// <summary>When true, dragging the panel with the left button moves the form it is on.</summary>
         public bool Movable
@@ -126,15 +121,8 @@ namespace SysFramework.Tools.SysPanel
             base.OnPaint(e);
             if (m_eBorder == MyEnum.None || Width < 2 || Height < 2)
                 return;
-            int iRight = Width - 1, iBottom = Height - 1, iCut = m_blCurledEdge ? 4 : 0;
-            Point[] arrPoints =
-            {
-                new Point(iCut, 0), new Point(iRight - iCut, 0), new Point(iRight, iCut),
-                new Point(iRight, iBottom - iCut), new Point(iRight - iCut, iBottom), new Point(iCut, iBottom),
-                new Point(0, iBottom - iCut), new Point(0, iCut)
-            };
             using (Pen objPen = new Pen(m_eBorder == MyEnum.Black ? Color.Black : s_clrStraight))
-                e.Graphics.DrawPolygon(objPen, arrPoints);
+                e.Graphics.DrawRectangle(objPen, 0, 0, Width - 1, Height - 1);
         }
     }
 }

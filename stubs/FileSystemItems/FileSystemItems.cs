@@ -128,7 +128,7 @@ namespace TORTEZA.FileSystemItems
     public class SearchReaderParams
     {
         public SearchFilterType FilterType { get; set; }
-        /// <summary>Node numbers of the folders to search in.</summary>
+        /// <summary>The folders to search in, as SysFolders.</summary>
         public List<object> FoldersToSearch { get; set; }
         public DateTime From { get; set; }
         public DateTime To { get; set; }

@@ -34,12 +34,6 @@ namespace PrinoVex.Storage.IO
             File.WriteAllText(m_strFilePath, string.Empty, m_objEncoding);
         }
 
-        /// <summary>Path of the file being written.</summary>
-        public string FilePath
-        {
-            get { return m_strFilePath; }
-        }
-
         /// <summary>
         /// Appends one row of three values. Values holding a comma, a quote, a line break or
         /// surrounding spaces are quoted, with inner quotes doubled; null is written as an empty value.

@@ -29,13 +29,13 @@ namespace PrinoVex.Storage
         #region Constants
 
         /// <summary>Name of the appSetting that names the disk folder.</summary>
-        public const string DiskFolderSettingName = "StandInDiskFolder";
+        private const string DiskFolderSettingName = "StandInDiskFolder";
 
         /// <summary>Disk folder used when the setting is missing: a folder of this name in the program folder.</summary>
-        public const string DefaultDiskFolderName = "Disk";
+        private const string DefaultDiskFolderName = "Disk";
 
         /// <summary>Node number of a partition's root folder; the root is its own parent.</summary>
-        public const long RootNodeNumber = 5;
+        private const long RootNodeNumber = 5;
 
         private const long SectorSize = 512;
         private const long SectorsPerCluster = 8;
@@ -48,7 +48,7 @@ namespace PrinoVex.Storage
 
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(typeof(StorageReader));
 
-        /// <summary>The file being copied out; the program resets it after each copy.</summary>
+        /// <summary>The program sets it after each copy; nothing reads it.</summary>
         public static SysFile m_objActiveTransferFile;
 
         private readonly string m_strReaderID;
@@ -249,11 +249,6 @@ namespace PrinoVex.Storage
             }
 
             string strLabel = Path.GetFileName(strPartitionFolder);
-            if (p_objPartition.PartitionID == null)
-                p_objPartition.PartitionID = new PartitionId { PartitionIdOrOffset = ComputeOffset(strLabel), ReaderId = m_strReaderID };
-            if (p_objPartition.BootSector == null)
-                p_objPartition.BootSector = new byte[SectorSize];
-
             long lngOffset = p_objPartition.PartitionID.PartitionIdOrOffset;
             string strOffset = lngOffset.ToString(CultureInfo.InvariantCulture);
 
@@ -480,7 +475,6 @@ namespace PrinoVex.Storage
                 }
             }
 
-            RememberTransfer(objArrFiles);
             return objArrFiles;
         }
 
@@ -524,7 +518,6 @@ namespace PrinoVex.Storage
                 }
             }
 
-            RememberTransfer(objArrFiles);
             return objArrFiles;
         }
 
@@ -573,17 +566,9 @@ namespace PrinoVex.Storage
         {
             try
             {
-                DataAccessLayerClass objDAL = DataAccessLayerClass.Instance();
-                PartitionId objPartitionID = m_objCurrentPartitionID;
-                long lngRoot = 0;
-                if (objPartitionID != null && m_CurrentScanType.HasValue)
-                    lngRoot = objDAL.getRootFolder(objPartitionID, m_CurrentScanType.Value);
-                if (lngRoot == 0)
-                    lngRoot = RootNodeNumber;
-
                 FolderID objRootID = new FolderID();
-                objRootID.FolderNodeNumber = lngRoot;
-                objRootID.PartitionID = objPartitionID;
+                objRootID.FolderNodeNumber = DataAccessLayerClass.Instance().getRootFolder(m_objCurrentPartitionID, m_CurrentScanType.Value);
+                objRootID.PartitionID = m_objCurrentPartitionID;
                 objRootID.ReaderID = m_strReaderID;
 
                 int intStopMark = Volatile.Read(ref m_intStopCount);
@@ -626,35 +611,15 @@ namespace PrinoVex.Storage
         {
             try
             {
-                if (p_objSearchParams == null)
-                    return;
-
-                List<object> lstFolders = ToSearchFolders(p_objSearchParams.FoldersToSearch);
-                if (lstFolders.Count == 0)
-                    return;
-
-                SearchReaderParams objSearch = new SearchReaderParams();
-                objSearch.FilterType = p_objSearchParams.FilterType;
-                objSearch.From = p_objSearchParams.From;
-                objSearch.To = p_objSearchParams.To;
-                objSearch.TextToSearch = p_objSearchParams.TextToSearch;
-                objSearch.FoldersToSearch = lstFolders;
-
                 List<PartitionId> lstPartitions = new List<PartitionId>();
-                bool blAllHavePartition = true;
-                foreach (SysFolder objFolder in lstFolders)
+                foreach (SysFolder objFolder in p_objSearchParams.FoldersToSearch)
                 {
                     PartitionId objPartitionID = objFolder.FolderID.PartitionID;
-                    if (objPartitionID == null)
-                        blAllHavePartition = false;
-                    else if (!lstPartitions.Any(p => p.PartitionIdOrOffset == objPartitionID.PartitionIdOrOffset))
+                    if (!lstPartitions.Any(p => p.PartitionIdOrOffset == objPartitionID.PartitionIdOrOffset))
                         lstPartitions.Add(objPartitionID);
                 }
 
-                DataAccessLayerClass objDAL = DataAccessLayerClass.Instance();
-                DataSet objRows = blAllHavePartition
-                    ? SafeQuery(() => objDAL.getPageOfFilesForFolder(objSearch, lstPartitions))
-                    : SafeQuery(() => objDAL.getPageOfFilesForFolder(objSearch));
+                DataSet objRows = SafeQuery(() => DataAccessLayerClass.Instance().getPageOfFilesForFolder(p_objSearchParams, lstPartitions));
 
                 foreach (DataRow objRow in Rows(objRows))
                     OnFileFound(RowToFile(objRow));
@@ -674,8 +639,7 @@ namespace PrinoVex.Storage
                 if (p_objFolderID == null)
                     return;
 
-                if (p_objFolderID.PartitionID != null)
-                    CurrentOffset = p_objFolderID.PartitionID.PartitionIdOrOffset;
+                CurrentOffset = p_objFolderID.PartitionID.PartitionIdOrOffset;
 
                 DataAccessLayerClass objDAL = DataAccessLayerClass.Instance();
                 HashSet<long> setVisited = new HashSet<long>();
@@ -700,7 +664,7 @@ namespace PrinoVex.Storage
                         OnFileFound(objFile);
                     }
 
-                    DataSet objChildren = GetChildFolders(objDAL, lngNode, p_objFolderID.PartitionID);
+                    DataSet objChildren = SafeQuery(() => objDAL.getAllChildFolderItem(lngNode, p_objFolderID.PartitionID, m_CurrentScanType.Value));
                     List<long> lstChildren = new List<long>();
                     foreach (DataRow objRow in Rows(objChildren))
                     {
@@ -719,58 +683,10 @@ namespace PrinoVex.Storage
             }
         }
 
-        private DataSet GetChildFolders(DataAccessLayerClass p_objDAL, long p_lngNode, PartitionId p_objPartitionID)
-        {
-            PartitionId objPartitionID = p_objPartitionID ?? m_objCurrentPartitionID;
-            if (objPartitionID != null && m_CurrentScanType.HasValue)
-                return SafeQuery(() => p_objDAL.getAllChildFolderItem(p_lngNode, objPartitionID, m_CurrentScanType.Value));
-            return SafeQuery(() => p_objDAL.getAllChildFolderItem(p_lngNode));
-        }
-
         private List<SysFile> GetStoredFilesOfFolder(FolderID p_objFolderID)
         {
-            DataAccessLayerClass objDAL = DataAccessLayerClass.Instance();
-            DataSet objRows;
-            if (p_objFolderID.PartitionID != null)
-                objRows = SafeQuery(() => objDAL.getFolderFilesFromDataBase(p_objFolderID, new List<PartitionId> { p_objFolderID.PartitionID }));
-            else
-                objRows = SafeQuery(() => objDAL.getFolderFilesFromDataBase(p_objFolderID));
-
+            DataSet objRows = SafeQuery(() => DataAccessLayerClass.Instance().getFolderFilesFromDataBase(p_objFolderID, new List<PartitionId> { p_objFolderID.PartitionID }));
             return Rows(objRows).Select(RowToFile).ToList();
-        }
-
-        /// <summary>
-        /// The search folders as SysFolders, which the DAL's search reads; FolderIDs and node
-        /// numbers are accepted too.
-        /// </summary>
-        private List<object> ToSearchFolders(List<object> p_lstFolders)
-        {
-            List<object> lstFolders = new List<object>();
-            if (p_lstFolders == null)
-                return lstFolders;
-
-            long? lngOffset = CurrentOffset;
-            string strOffset = lngOffset.HasValue ? lngOffset.Value.ToString(CultureInfo.InvariantCulture) : "0";
-            foreach (object objItem in p_lstFolders)
-            {
-                SysFolder objFolder = objItem as SysFolder;
-                if (objFolder == null && objItem is FolderID)
-                    objFolder = new SysFolder { FolderID = (FolderID)objItem };
-                if (objFolder == null && objItem != null)
-                {
-                    long lngNode;
-                    if (long.TryParse(Convert.ToString(objItem, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out lngNode))
-                    {
-                        FolderID objFolderID = new FolderID(m_strReaderID, strOffset, lngNode.ToString(CultureInfo.InvariantCulture));
-                        if (!lngOffset.HasValue)
-                            objFolderID.PartitionID = null;
-                        objFolder = new SysFolder { FolderID = objFolderID };
-                    }
-                }
-                if (objFolder != null && objFolder.FolderID != null)
-                    lstFolders.Add(objFolder);
-            }
-            return lstFolders;
         }
 
         private SysFile PickFile(DataSet p_objRows, long? p_lngOffset)
@@ -801,12 +717,6 @@ namespace PrinoVex.Storage
                 }
             }
             return objFile;
-        }
-
-        private void RememberTransfer(SysFile[] p_objArrFiles)
-        {
-            if (p_objArrFiles != null && p_objArrFiles.Length > 0 && p_objArrFiles[0] != null)
-                m_objActiveTransferFile = p_objArrFiles[0];
         }
 
         /// <summary>Builds a SysFile from a SysFile row; the reader id is this reader's.</summary>
@@ -980,7 +890,7 @@ namespace PrinoVex.Storage
                 }
             }
 
-            long lngOffset = p_objPartition.PartitionID != null ? p_objPartition.PartitionID.PartitionIdOrOffset : p_objPartition.Offset;
+            long lngOffset = p_objPartition.PartitionID.PartitionIdOrOffset;
             foreach (string strFolder in strArrFolders)
             {
                 if (ComputeOffset(Path.GetFileName(strFolder)) == lngOffset)
@@ -1141,7 +1051,7 @@ namespace PrinoVex.Storage
         /// 40 bits, in whole sectors), so it stays the same across starts of the program and the
         /// stored scan Storage/&lt;offset&gt;_&lt;scan type&gt;.sqlite is found again.
         /// </summary>
-        public static long ComputeOffset(string p_strPartitionName)
+        private static long ComputeOffset(string p_strPartitionName)
         {
             ulong ulngHash = 14695981039346656037UL;
             foreach (byte btValue in Encoding.UTF8.GetBytes(p_strPartitionName ?? string.Empty))

@@ -118,7 +118,7 @@ namespace WindowTests
         {
             StartOnScannedData();
             ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
-            DataGridView grid = Window.m_objExploreUsrCntrl.dataGridView.Grid;
+            DataGridView grid = Field<DataGridView>(Window.m_objExploreUsrCntrl, "DataGridView");
 
             Call(Window.m_objExploreUsrCntrl, "DataGridView_CellClick", grid, new DataGridViewCellEventArgs(3, 0));
 
@@ -132,7 +132,7 @@ namespace WindowTests
         {
             StartOnScannedData();
             ClickNode(ExploreTree, FindNode(ExploreTree, "mail"));
-            DataGridView grid = Window.m_objExploreUsrCntrl.dataGridView.Grid;
+            DataGridView grid = Field<DataGridView>(Window.m_objExploreUsrCntrl, "DataGridView");
 
             Call(Window.m_objExploreUsrCntrl, "DataGridView_CellClick", grid, new DataGridViewCellEventArgs(3, 0));
 
