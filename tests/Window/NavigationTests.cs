@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WindowTests
 {
-    /// <summary>Back and Forward (job 11) and Exit (job 17), through the window's own handlers.</summary>
+    /// <summary>Back and Forward between the partition view and the scan results, and Exit, through the window's own handlers.</summary>
     public class NavigationTests : WindowTestBase
     {
         private static string Said(string key)

@@ -11,9 +11,9 @@ using Xunit;
 namespace WindowTests
 {
     /// <summary>
-    /// Save (job 10). In the demo edition Save shows the purchase alert. The other tests set the
-    /// edition in their own code to reach the export behind that check, tick files in the list or
-    /// folders in the tree, click Save and choose the destination in the folder dialog it opens.
+    /// Save. In the demo edition Save shows the purchase alert. The other tests start the full
+    /// edition to reach the export behind that check, tick files in the list or folders in the
+    /// tree, click Save and choose the destination in the folder dialog it opens.
     /// </summary>
     public class SaveTests : WindowTestBase
     {
@@ -31,7 +31,6 @@ namespace WindowTests
         public override void Dispose()
         {
             _timers.ForEach(timer => timer.Dispose());
-            Common.IsDemoVersion = true;
             ConfigurationSettings.IsPastDateAllowedInExport = _pastDates;
             base.Dispose();
         }
@@ -41,15 +40,15 @@ namespace WindowTests
             return (string)typeof(Common.Message).GetField(key).GetValue(null);
         }
 
-        /// <summary>A Data partition with files in nested folders, scanned, with its root folder listed.</summary>
-        private void ScanAndList()
+        /// <summary>A Data partition with files in nested folders, scanned in the full edition or the one given, with its root folder listed.</summary>
+        private void ScanAndList(string edition = "FULL")
         {
             DiskFile(@"Data\readme.txt", "hello");
             File.WriteAllBytes(DiskFile(@"Data\blob.bin", ""), Enumerable.Range(0, 70000).Select(i => (byte)(i * 7)).ToArray());
             DiskFile(@"Data\docs\letters\a.txt", "dear sir");
             DiskFile(@"Data\docs\b.txt", "bee");
             File.SetLastWriteTime(Original(@"Data\readme.txt"), new DateTime(2001, 2, 3, 4, 5, 6));
-            StartWindow();
+            StartWindow(edition);
             ClickScan(0, false);
             ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
         }
@@ -135,7 +134,7 @@ namespace WindowTests
         [Fact]
         public void SaveInTheDemoShowsThePurchaseAlertWithTheBuyLinkAndWritesNothing()
         {
-            ScanAndList();
+            ScanAndList("DEMO");
             Tick("readme.txt");
             ChooseFolderWhenAsked(null);
 
@@ -156,7 +155,6 @@ namespace WindowTests
         {
             ScanAndList();
             Tick("readme.txt", "blob.bin");
-            Common.IsDemoVersion = false;
             ConfigurationSettings.IsPastDateAllowedInExport = true;
             List<string[]> shown = new List<string[]>();
             When(() => ExportDialog != null, false, () =>
@@ -188,7 +186,6 @@ namespace WindowTests
         {
             ScanAndList();
             FindNode(ExploreTree, "docs").Checked = true;
-            Common.IsDemoVersion = false;
 
             Save();
 
@@ -205,7 +202,6 @@ namespace WindowTests
                 DiskFile(@"Data\many\f" + i + ".txt", "file " + i);
             ScanAndList();
             FindNode(ExploreTree, "many").Checked = true;
-            Common.IsDemoVersion = false;
             Answer = text => text == Said("ASK_EXPORT_STOP") ? DialogResult.Yes : DialogResult.OK;
             When(() => ExportDialog != null && Field<Label>(ExportDialog, "lblFileNameVal").Text != "", false,
                 () => Field<Button>(ExportDialog, "sysButton_Stop").PerformClick());
@@ -236,7 +232,6 @@ namespace WindowTests
                 sparse.SetLength(new DriveInfo(DiskFolder).TotalSize + (1L << 30));
             ScanAndList();
             Tick("huge.bin");
-            Common.IsDemoVersion = false;
             Answer = text => text == Said("ASK_EXPORT_STOP") ? DialogResult.Yes : DialogResult.No;
             // Should the question not come, the copy is stopped before it fills the disk.
             When(() => ExportDialog != null && FilesIn(Destination).Any(file => new FileInfo(file).Length > (1 << 26)), false,
@@ -256,7 +251,6 @@ namespace WindowTests
             ScanAndList();
             Tick("readme.txt", "blob.bin");
             File.Delete(Original(@"Data\readme.txt"));
-            Common.IsDemoVersion = false;
 
             foreach (string destination in new[] { "First", "Second" })
             {
@@ -278,7 +272,6 @@ namespace WindowTests
         {
             ScanAndList();
             Tick("readme.txt");
-            Common.IsDemoVersion = false;
 
             Save();
             ChooseFolderWhenAsked(Destination);
@@ -308,7 +301,6 @@ namespace WindowTests
             DiskFile(folder + @"\deep.txt", "deep");
             ScanAndList();
             FindNode(ExploreTree, new string('d', 200)).Checked = true;
-            Common.IsDemoVersion = false;
             Destination = Path.Combine(WorkDirectory, new string('s', 150));
             Directory.CreateDirectory(Destination);
 

@@ -70,10 +70,10 @@ namespace WindowTests
             return path;
         }
 
-        /// <summary>Starts the window as Program.Main does and waits until its partitions are listed.</summary>
-        protected FileSystemUIComponent StartWindow()
+        /// <summary>Starts the window as Program.Main does, or in the edition given, and waits until its partitions are listed.</summary>
+        protected FileSystemUIComponent StartWindow(string edition = "DEMO")
         {
-            Window = new FileSystemUIComponent("DEMO", "100");
+            Window = new FileSystemUIComponent(edition, "100");
             Window.Show();
             PumpUntil(() => PartitionView != null && PartitionView.Parent != null);
             return Window;
