@@ -69,37 +69,49 @@ namespace TORTEZA.FileSystemUIComponent
 
         /// <summary>
         /// Closes the window's dialog of the given kind when its work is done, once it is open,
-        /// and waits until its loop has ended. It is disabled first so that it closes without
-        /// asking. (The window closes it as well, but under Mono a dialog disposed while its loop
-        /// runs keeps that loop running, and the loop sees a close only at its next message.)
-        /// Without p_blWaitForOpen only a dialog open now is closed.
+        /// as CloseDialog(Form) does. Without p_blWaitForOpen only a dialog open now is closed.
         /// </summary>
         private void CloseDialog<T>(bool p_blWaitForOpen) where T : Form
         {
             T objDialog = null;
             for (int iTry = 0; iTry < (p_blWaitForOpen ? 500 : 1); iTry++)
             {
+                OnForm(delegate { objDialog = Application.OpenForms.OfType<T>().FirstOrDefault(objForm => objForm.Visible); });
+                if (objDialog != null)
+                    break;
+                System.Threading.Thread.Sleep(10);
+            }
+            if (objDialog != null)
+                CloseDialog(objDialog);
+        }
+
+        /// <summary>
+        /// Closes the dialog when its work is done and waits until its loop has ended. It is
+        /// disabled first so that it closes without asking. (The window closes it as well, but under
+        /// Mono a dialog disposed while its loop runs keeps that loop running, and the loop sees a
+        /// close only at its next message.) While it asks whether to stop, it closes when that is
+        /// answered (No cancels the close, so it is closed again); while it hides after Stop it is
+        /// only waited for. The wait has no limit: a dialog disposed under its question leaves
+        /// the question's loop running, and the window disabled, for good.
+        /// </summary>
+        private void CloseDialog(Form p_objDialog)
+        {
+            bool blOpen = true;
+            while (blOpen)
+            {
                 OnForm(delegate
                 {
-                    objDialog = Application.OpenForms.OfType<T>().FirstOrDefault(objForm => objForm.Visible);
-                    if (objDialog != null)
+                    blOpen = p_objDialog.Modal;
+                    if (blOpen && p_objDialog.Visible && p_objDialog.DialogResult == DialogResult.None)
                     {
-                        objDialog.Enabled = false;
-                        objDialog.DialogResult = DialogResult.OK;
+                        p_objDialog.Enabled = false;
+                        p_objDialog.DialogResult = DialogResult.OK;
                         Timer objWake = new Timer { Interval = 1 };
                         objWake.Tick += delegate { objWake.Dispose(); };
                         objWake.Start();
                     }
                 });
-                if (objDialog != null)
-                    break;
                 System.Threading.Thread.Sleep(10);
-            }
-            bool blOpen = objDialog != null;
-            for (int iTry = 0; iTry < 500 && blOpen; iTry++)
-            {
-                System.Threading.Thread.Sleep(10);
-                OnForm(delegate { blOpen = objDialog.Modal; });
             }
         }
 
@@ -223,7 +235,11 @@ namespace TORTEZA.FileSystemUIComponent
             m_ScanType = p_blFormatted ? ScanType.FormattedScan : ScanType.DeepScan;
             m_objPartitionID = p_objPartitionInfo.PartitionID;
             objViewModelManager.scanPartition(p_objPartitionInfo, p_blFormatted);
-            CloseDialog<View.PartitionScanningProgressView>(true);
+            // Read on the window's thread: calls from the scan run there only once the dialog
+            // is in ShowDialog, so this is the dialog of this scan (Stop may have closed it).
+            Form objDialog = null;
+            OnForm(delegate { objDialog = objFileSystemComponent.m_objScanningProgress; });
+            CloseDialog(objDialog);
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -78,17 +80,51 @@ namespace WindowTests
             for (int i = 0; i < 3000; i++)
                 DiskFile(@"Data\f" + i + ".txt", "x");
             StartWindow();
-            Answer = text => DialogResult.Yes;
+            Stopwatch answered = null;
+            Answer = text => { answered = Stopwatch.StartNew(); return DialogResult.Yes; };
             WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible,
                 () => Field<Button>(Window.m_objScanningProgress, "sysButton_Stop").PerformClick());
 
             ClickScan(0, false);
 
             Assert.Contains("Do you want to stop the current process?", Alerts);
+            // At once: nothing waits for the dialog that Stop closed.
+            Assert.InRange(answered.ElapsedMilliseconds, 0, 3000);
             Assert.True(Window.Enabled);
             ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
             int listed = Window.m_objExploreUsrCntrl.m_filesData.Rows.Count;
             Assert.InRange(listed, 0, 2999);
+        }
+
+        [Fact]
+        public void ScanEndingWhileTheStopQuestionIsOpenThenYesLeavesTheWindowUsable()
+        {
+            for (int i = 0; i < 3000; i++)
+                DiskFile(@"Data\f" + i + ".txt", "x");
+            StartWindow();
+            bool questionLost = false;
+            Answer = text =>
+            {
+                // Answered some seconds after the scan has ended. A real box disposed with its
+                // dialog never answers; a throwing tick then ends the dead loop, so the test fails
+                // instead of hanging.
+                PumpUntil(() => Field<Label>(Window.m_objScanningProgress, "lblProgressVal").Text == "100%");
+                DateTime end = DateTime.Now.AddSeconds(6);
+                PumpUntil(() => DateTime.Now > end);
+                questionLost = Window.m_objScanningProgress.IsDisposed;
+                if (questionLost)
+                    WhenReady(() => true, () => { throw new TimeoutException(); });
+                return DialogResult.Yes;
+            };
+            WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible,
+                () => Field<Button>(Window.m_objScanningProgress, "sysButton_Stop").PerformClick());
+
+            ClickScan(0, false);
+
+            Assert.False(questionLost);
+            Assert.True(Window.Enabled);
+            ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
+            Assert.Equal(3000, Window.m_objExploreUsrCntrl.m_filesData.Rows.Count);
         }
 
         [Fact]
