@@ -296,12 +296,16 @@ namespace TORTEZA.FileSystemUIComponent
         }
 
         /// <summary>
-        /// Shows the scan's percentage in the scanning dialog.
+        /// Shows the scan's percentage in the scanning dialog, on the window's thread: the
+        /// dialog's own Invoke throws while its handle is not made yet, and the scan ended there.
         /// </summary>
         internal void SetPercent(int p_intPercent)
         {
-            if (objFileSystemComponent.m_objScanningProgress != null)
-                objFileSystemComponent.m_objScanningProgress.SetUpdatePercentage(p_intPercent + "%");
+            OnForm(delegate
+            {
+                if (objFileSystemComponent.m_objScanningProgress != null)
+                    objFileSystemComponent.m_objScanningProgress.SetUpdatePercentage(p_intPercent + "%");
+            });
         }
 
         internal TreeNode GetRoot(TreeNode p_objNode)
