@@ -30,6 +30,29 @@ namespace WindowTests
             return node.NodeFont != null && node.NodeFont.Bold;
         }
 
+        /// <summary>A partition of 3000 files, and Stop clicked as soon as the scanning dialog opens.</summary>
+        private void StartWithStopClickedWhenTheScanningDialogOpens()
+        {
+            for (int i = 0; i < 3000; i++)
+                DiskFile(@"Data\f" + i + ".txt", "x");
+            StartWindow();
+            WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible,
+                () => Field<Button>(Window.m_objScanningProgress, "sysButton_Stop").PerformClick());
+        }
+
+        /// <summary>Scans the Data partition, adds a file to it, goes Back and scans it again, answering the question to load the stored scan.</summary>
+        private void ScanAgainAnswering(DialogResult answer)
+        {
+            MakeDataPartition();
+            StartWindow();
+            ClickScan(0, false);
+            DiskFile(@"Data\later.txt", "added after the scan");
+            Field<ToolStripButton>(Window, "toolStripBtnBack").PerformClick();
+            Answer = text => text.StartsWith("A scan of this partition is stored") ? answer : DialogResult.OK;
+
+            ClickScan(0, false);
+        }
+
         [Fact]
         public void ScanShowsThePartitionAndItsFoldersAndNestedFoldersOpenBelowTheirParent()
         {
@@ -77,13 +100,9 @@ namespace WindowTests
         [Fact]
         public void StopAsksThenEndsTheScanAndTheWindowStaysUsable()
         {
-            for (int i = 0; i < 3000; i++)
-                DiskFile(@"Data\f" + i + ".txt", "x");
-            StartWindow();
+            StartWithStopClickedWhenTheScanningDialogOpens();
             Stopwatch answered = null;
             Answer = text => { answered = Stopwatch.StartNew(); return DialogResult.Yes; };
-            WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible,
-                () => Field<Button>(Window.m_objScanningProgress, "sysButton_Stop").PerformClick());
 
             ClickScan(0, false);
 
@@ -99,9 +118,7 @@ namespace WindowTests
         [Fact]
         public void ScanEndingWhileTheStopQuestionIsOpenThenYesLeavesTheWindowUsable()
         {
-            for (int i = 0; i < 3000; i++)
-                DiskFile(@"Data\f" + i + ".txt", "x");
-            StartWindow();
+            StartWithStopClickedWhenTheScanningDialogOpens();
             bool questionLost = false;
             Answer = text =>
             {
@@ -116,8 +133,6 @@ namespace WindowTests
                     WhenReady(() => true, () => { throw new TimeoutException(); });
                 return DialogResult.Yes;
             };
-            WhenReady(() => Window.m_objScanningProgress != null && Window.m_objScanningProgress.Visible,
-                () => Field<Button>(Window.m_objScanningProgress, "sysButton_Stop").PerformClick());
 
             ClickScan(0, false);
 
@@ -143,14 +158,7 @@ namespace WindowTests
         [Fact]
         public void ScanningAgainAsksAndYesLoadsTheStoredScanWithFoldersHoldingItemsInBold()
         {
-            MakeDataPartition();
-            StartWindow();
-            ClickScan(0, false);
-            DiskFile(@"Data\later.txt", "added after the scan");
-            Field<ToolStripButton>(Window, "toolStripBtnBack").PerformClick();
-            Answer = text => text.StartsWith("A scan of this partition is stored") ? DialogResult.Yes : DialogResult.OK;
-
-            ClickScan(0, false);
+            ScanAgainAnswering(DialogResult.Yes);
 
             Assert.Contains(Alerts, text => text.StartsWith("A scan of this partition is stored"));
             TreeNode root = FindNode(ExploreTree, "Data");
@@ -163,14 +171,7 @@ namespace WindowTests
         [Fact]
         public void ScanningAgainAndAnsweringNoScansAfresh()
         {
-            MakeDataPartition();
-            StartWindow();
-            ClickScan(0, false);
-            DiskFile(@"Data\later.txt", "added after the scan");
-            Field<ToolStripButton>(Window, "toolStripBtnBack").PerformClick();
-            Answer = text => text.StartsWith("A scan of this partition is stored") ? DialogResult.No : DialogResult.OK;
-
-            ClickScan(0, false);
+            ScanAgainAnswering(DialogResult.No);
 
             ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
             Assert.Equal(2, Window.m_objExploreUsrCntrl.m_filesData.Rows.Count);
