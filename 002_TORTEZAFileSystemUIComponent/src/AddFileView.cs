@@ -181,29 +181,29 @@ namespace TORTEZA.FileSystemUIComponent
                     AddFiltersToDataGrid(strlist);
                     #region BESTWIN
 
-                    // The window is sized from SystemInformation.VirtualScreen, which spans all
-                    // monitors, so on a two-monitor desktop the width is the combined width.
-                    // Integer division truncates at each step. At 1920x1080: Width = 480 + 240 =
-                    // 720, Height = 360 + 45 = 405, Left = 480 + 60 = 540, Top = 270 + 30 = 300.
-                    if (SystemInformation.VirtualScreen.Width >= 1280)
+                    // The window is sized from the primary monitor, so on a two-monitor desktop it
+                    // stays on that one. Integer division truncates at each step. At 1920x1080:
+                    // Width = 480 + 240 = 720, Height = 360 + 45 = 405, Left = 480 + 60 = 540,
+                    // Top = 270 + 30 = 300.
+                    if (SystemInformation.PrimaryMonitorSize.Width >= 1280)
                     {
-                        if (SystemInformation.VirtualScreen.Width >= 1600)
+                        if (SystemInformation.PrimaryMonitorSize.Width >= 1600)
                         {
-                            this.Width = SystemInformation.VirtualScreen.Width / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2;
+                            this.Width = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2;
                             this.Height = this.Width / 2 + this.Width / 2 / 2 / 2 / 2;
-                            this.Left = SystemInformation.VirtualScreen.Width / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2 / 2;
-                            this.Top = SystemInformation.VirtualScreen.Height / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2 / 2 / 2;
+                            this.Left = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2 / 2;
+                            this.Top = SystemInformation.PrimaryMonitorSize.Height / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2 / 2 / 2;
                         }
                         else
                         {
-                            // Here Width is half the virtual width. At 1366x768: Width = 341 + 341
+                            // Here Width is half the monitor width. At 1366x768: Width = 341 + 341
                             // = 682, Height = 341 + 42 = 383, Left = 341 + 42 = 383, Top = 192 +
                             // 21 = 213. Top adds a share of the width, not the height, in both
                             // branches.
-                            this.Width = SystemInformation.VirtualScreen.Width / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2;
+                            this.Width = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2;
                             this.Height = this.Width / 2 + this.Width / 2 / 2 / 2 / 2;
-                            this.Left = SystemInformation.VirtualScreen.Width / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2 / 2;
-                            this.Top = SystemInformation.VirtualScreen.Height / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2 / 2 / 2;
+                            this.Left = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2 / 2;
+                            this.Top = SystemInformation.PrimaryMonitorSize.Height / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2 / 2 / 2;
                         }
                     }
                     else

@@ -116,21 +116,21 @@ namespace TORTEZA.FileSystemUIComponent
                     objList = objAddFVWithoutBrowsePresenter.GetFiltersList();
                     AddFiltersToDataGrid(objList);
 
-                    // The computed size and position are used only on virtual screens at least
+                    // The computed size and position are used only on primary monitors at least
                     // 1280 wide. Narrower screens keep the designer's centred start position.
-                    if (SystemInformation.VirtualScreen.Width >= 1280)
+                    if (SystemInformation.PrimaryMonitorSize.Width >= 1280)
                     {
-                        // Sizes the dialog from the virtual screen width (all monitors together),
+                        // Sizes the dialog from the primary monitor's width, not all monitors',
                         // using integer division at every step. For a width of 1920: 1920/2/2 =
                         // 480, plus 480/2 = 240, so Width = 720.
-                        Width = (((SystemInformation.VirtualScreen.Width) / 2)) / 2 + ((SystemInformation.VirtualScreen.Width / 2) / 2) / 2;
+                        Width = (((SystemInformation.PrimaryMonitorSize.Width) / 2)) / 2 + ((SystemInformation.PrimaryMonitorSize.Width / 2) / 2) / 2;
                         // With Width = 720: 360 + 360/2/2/2 = 360 + 45, so Height = 405.
                         Height = Width / 2 + (Width / 2) / 2 / 2 / 2;
                         // For a width of 1920: 480 + 480/2/2/2 = 480 + 60, so Left = 540.
-                        Left = (SystemInformation.VirtualScreen.Width / 2) / 2 + (((SystemInformation.VirtualScreen.Width / 2) / 2) / 2 / 2) / 2;
+                        Left = (SystemInformation.PrimaryMonitorSize.Width / 2) / 2 + (((SystemInformation.PrimaryMonitorSize.Width / 2) / 2) / 2 / 2) / 2;
                         // The second term is based on the screen width, not the height. For 1920 x
                         // 1080: 1080/2/2 = 270, plus 1920/2/2/2/2/2/2 = 30, so Top = 300.
-                        Top = (SystemInformation.VirtualScreen.Height / 2) / 2 + (((SystemInformation.VirtualScreen.Width / 2) / 2 / 2 / 2)) / 2 / 2;
+                        Top = (SystemInformation.PrimaryMonitorSize.Height / 2) / 2 + (((SystemInformation.PrimaryMonitorSize.Width / 2) / 2 / 2 / 2)) / 2 / 2;
                     }
                     else
                     {

@@ -769,30 +769,30 @@ namespace TORTEZA.FileSystemUIComponent
         private void SetFormBounds()
         {
             this.WindowState = FormWindowState.Normal;
-            // VirtualScreen spans all monitors, so with two screens side by side the width is
-            // their combined width and the form is sized against that total.
-            if (SystemInformation.VirtualScreen.Width >= 1280)
+            // PrimaryMonitorSize is the main monitor alone, so with two screens side by side the
+            // form is sized against that one and stays on it.
+            if (SystemInformation.PrimaryMonitorSize.Width >= 1280)
             {
                 /* This is for High Resolution systems */
-                this.Width = SystemInformation.VirtualScreen.Width / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2;
-                // Worked example for a 1920x1080 virtual screen: Width is 960 + 240 + 120 = 1320,
+                this.Width = SystemInformation.PrimaryMonitorSize.Width / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2;
+                // Worked example for a 1920x1080 monitor: Width is 960 + 240 + 120 = 1320,
                 // so Height is 660 + 165 = 825, Left is 240 and Top is 135. Each term is truncated
                 // by integer division on its own, so the sum can be a pixel or two under the exact
                 // fraction.
                 this.Height = (this.Width / 2) + (this.Width / 2) / 2 / 2;
-                this.Left = SystemInformation.VirtualScreen.Width / 2 / 2 / 2;
-                this.Top = SystemInformation.VirtualScreen.Height / 2 / 2 / 2;
+                this.Left = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2;
+                this.Top = SystemInformation.PrimaryMonitorSize.Height / 2 / 2 / 2;
             }
             else
             {
                 /* This is for Low Resolution systems */
-                this.Width = SystemInformation.VirtualScreen.Width / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2;
-                // Worked example for a 1024x768 virtual screen: Width is 512 + 128 + 64 = 704,
+                this.Width = SystemInformation.PrimaryMonitorSize.Width / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2;
+                // Worked example for a 1024x768 monitor: Width is 512 + 128 + 64 = 704,
                 // Height is 352 + 176 + 88 = 616, Left is 64 + 32 = 96 and Top is 48. The height
                 // ratio here is larger than on the wide-screen branch.
                 this.Height = (this.Width / 2) + (this.Width / 2) / 2 + (this.Width / 2) / 2 / 2;
-                this.Left = SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2 + SystemInformation.VirtualScreen.Width / 2 / 2 / 2 / 2 / 2;
-                this.Top = SystemInformation.VirtualScreen.Height / 2 / 2 / 2 / 2;
+                this.Left = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2 + SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2 / 2 / 2;
+                this.Top = SystemInformation.PrimaryMonitorSize.Height / 2 / 2 / 2 / 2;
             }
             // The form stays fixed-size until a scan starts; both scan handlers switch it back to
             // Sizable with the maximize box enabled.

@@ -1076,9 +1076,9 @@ namespace TORTEZA.FileSystemUIComponent
             if (Common.AppSettings.IsPromotingViewShown)
             {
                 objPromotingView = new PromotingView();
-                // The side panel takes one eighth of the virtual screen width. On a 3840-pixel
-                // span that is 480 pixels. It sits flush to the right edge of this form.
-                objPromotingView.Width = SystemInformation.VirtualScreen.Width / 2 / 2 / 2;
+                // The side panel takes one eighth of the primary monitor's width. On a 3840-pixel
+                // monitor that is 480 pixels. It sits flush to the right edge of this form.
+                objPromotingView.Width = SystemInformation.PrimaryMonitorSize.Width / 2 / 2 / 2;
                 objPromotingView.Left = this.Left + this.Width;
                 objPromotingView.Top = this.Top;
                 objPromotingView.Height = this.Height;
