@@ -434,7 +434,16 @@ namespace TORTEZA.FileSystemUIComponent
                     if (System.Windows.Forms.DialogResult.No == SysUtil.ShowAlert(Common.AppSettings.Company, Common.AppSettings.Product, objFSUICompPresenter.GetResourceName("FILESYSTEMUICOMPONENT_LOAD_PRE_SCAN"),
                                                                                                                  Choice.YesNo, IconType.Question))
                     {
-                        File.Delete(strFilePath);
+                        try
+                        {
+                            File.Delete(strFilePath);
+                        }
+                        catch (Exception DeleEx)
+                        {
+                            Common.LogFile.Error("Unable to delete previous DB Files");
+                            Common.LogFile.Error(DeleEx.Message);
+                            Common.LogFile.Error(DeleEx.StackTrace);
+                        }
                     }
                     else
                     {
