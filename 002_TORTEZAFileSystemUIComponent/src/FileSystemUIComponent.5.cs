@@ -661,11 +661,10 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysTreeViewSearch_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            Task.Run(() =>
+            BeginInvoke(new MethodInvoker(() =>
             {
-                // This runs on a thread-pool thread, not the UI thread, and BeforeExpand has
-                // already returned when it starts. Node collections, labels and controls are
-                // changed from here.
+                // This runs on the UI thread once BeforeExpand has returned, so node collections,
+                // labels and controls are changed on the thread that owns them.
                 TreeNode tnExplore = e.Node;
                 //Only expand next-level if this node is not an empty place-holder node
                 if (tnExplore.Nodes.Count == 0)
@@ -721,15 +720,15 @@ namespace TORTEZA.FileSystemUIComponent
                     else
                         LabelScanning = Common.Message.ITEM_COUNT + "  " + Common._folderItemCount;
                 }
-            });
+            }));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SysTreeViewExplore_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            // As with the search tree, loading runs off the UI thread, and only nodes whose first
-            // child is the "NA" placeholder are read.
-            Task.Run(() =>
+            // As with the search tree, loading runs on the UI thread after BeforeExpand returns,
+            // and only nodes whose first child is the "NA" placeholder are read.
+            BeginInvoke(new MethodInvoker(() =>
             {
                 TreeNode tnExplore = e.Node;
                 //Only expand next-level if this node is not an empty place-holder node
@@ -756,7 +755,7 @@ namespace TORTEZA.FileSystemUIComponent
                     objFSUICompPresenter.GetFSList(m_strSelPartition, objNodeInfo.FileId, ref objProcess, objReadFilesMode);
                     LabelScanning = Common.Message.ITEM_COUNT + "  " + Common._folderItemCount;
                 }
-            });
+            }));
         }
 
         /// <summary>
