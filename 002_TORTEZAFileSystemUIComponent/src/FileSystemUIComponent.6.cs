@@ -337,9 +337,9 @@ namespace TORTEZA.FileSystemUIComponent
                         {
                             treenode = sysTreeViewExplore.GetNodeAt(m_intXAxis, m_intYAxis);
                         }
-                        // In explore view the first root node always replaces the node found under
-                        // the cursor, so the first source is the one that gets closed.
-                        if (null != sysTreeViewExplore && null != sysTreeViewExplore.Nodes && sysTreeViewExplore.Nodes.Count > 0)
+                        // In explore view the first root node stands in when no node was found
+                        // under the cursor, so then the first source is the one that gets closed.
+                        if (null == treenode && null != sysTreeViewExplore && null != sysTreeViewExplore.Nodes && sysTreeViewExplore.Nodes.Count > 0)
                             treenode = sysTreeViewExplore.Nodes[0];
                         break;
                     case "exNavigationPanelSearch":
