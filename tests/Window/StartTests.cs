@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using TORTEZA.FileSystemItems;
 using TORTEZA.FileSystemUIComponent;
 using Xunit;
 
@@ -54,6 +55,19 @@ namespace WindowTests
             PumpUntil(() => !Window.m_blIsScanning);
 
             Assert.Equal("Data (D:)", ExploreTree.Nodes[0].Text);
+        }
+
+        [Fact]
+        public void AScanButtonScansItsPartitionWhenTheReadersListHoldsANullEntryBeforeIt()
+        {
+            DiskFile(@"Data\readme.txt", "hello");
+            StartWindow();
+            PartitionInfo partition = Field<PartitionInfo[]>(PartitionView, "m_PartInfo")[0];
+            PartitionView.initialiZePartitions(new PartitionInfo[] { null, partition });
+
+            ClickScan(0, false);
+
+            Assert.Equal("Data (C:)", ExploreTree.Nodes[0].Text);
         }
 
         [Fact]

@@ -577,10 +577,11 @@ namespace TORTEZA.FileSystemUIComponent.View
                 if (!string.IsNullOrEmpty(strVal))
                 {
                     // Linear search of the array saved by initialiZePartitions; the first entry
-                    // with a matching GUID wins. m_PartInfo must already be set.
+                    // with a matching GUID wins, and null entries, which the list skips, are
+                    // passed over. m_PartInfo must already be set.
                     foreach (PartitionInfo ObjItm in m_PartInfo)
                     {
-                        if (!string.IsNullOrEmpty(ObjItm.PartitionGUID) && ObjItm.PartitionGUID == strVal)
+                        if (ObjItm != null && !string.IsNullOrEmpty(ObjItm.PartitionGUID) && ObjItm.PartitionGUID == strVal)
                         {
                             f_ObjPartInfo = ObjItm;
                             break;
