@@ -789,10 +789,13 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     m_intXAxis = e.X;
                     m_intYAxis = e.Y;
-                    // A new context menu is built on each right-click. The click point is kept in
-                    // m_intXAxis and m_intYAxis, while the menu is shown at the screen cursor
-                    // position.
+                    // A new context menu is built on each right-click, and the one before it is
+                    // disposed. The click point is kept in m_intXAxis and m_intYAxis, while the
+                    // menu is shown at the screen cursor position.
                     ContextMenuStrip s = new ContextMenuStrip();
+                    if (m_objTreeContextMenu != null)
+                        m_objTreeContextMenu.Dispose();
+                    m_objTreeContextMenu = s;
                     ToolStripMenuItem menuItemExpand = new ToolStripMenuItem(_ContextMenuStripExpand);
                     menuItemExpand.Image = Properties.Resources.explore;
                     menuItemExpand.Click += f_ToolStrpMnuItmExpand_Click;
@@ -996,6 +999,7 @@ namespace TORTEZA.FileSystemUIComponent
                     string test2 = e.Node.Text;
                     e.Graphics.DrawString(test2,
     e.Node.TreeView.Font, blueBrush, e.Node.Bounds.X, e.Node.Bounds.Top);
+                    blueBrush.Dispose();
                 }
                 
             }

@@ -465,6 +465,9 @@ namespace TORTEZA.FileSystemUIComponent
                 m_intYAxis = e.Y;
 
                 ContextMenuStrip MyContextMenuStrip = new ContextMenuStrip();
+                if (m_objTreeContextMenu != null)
+                    m_objTreeContextMenu.Dispose();
+                m_objTreeContextMenu = MyContextMenuStrip;
                 ToolStripMenuItem MyToolStripMenuItem = new ToolStripMenuItem(_ContextMenuStripExpand);
                 MyToolStripMenuItem.Image = TORTEZA.FileSystemUIComponent.Properties.Resources.explore;
                 MyToolStripMenuItem.Click += new System.EventHandler(f_ToolStrpMnuItmExpand_Click);

@@ -124,6 +124,10 @@ namespace TORTEZA.FileSystemUIComponent
         private string ReaderID;
         private int m_intXAxis = 0;
         private int m_intYAxis = 0;
+        /// <summary>
+        /// The right-click menu of the trees shown last, disposed when the next one is built.
+        /// </summary>
+        private ContextMenuStrip m_objTreeContextMenu = null;
         private System.Windows.Forms.ToolTip m_objToolTip = null;
         private TORTEZA.FileSystemItems.PartitionInfo[] m_ObjPartInfo = null;
         /// <summary>

@@ -256,11 +256,14 @@ namespace TORTEZA.FileSystemUIComponent
         protected override void Dispose(bool disposing)
         {
             // components is only non-null when the designer adds container-owned components. The
+            // tooltip made in the constructor is not in it, so it is disposed on its own. The
             // base call must still run in every case so the child controls are released.
             if (disposing && (components != null))
             {
                 components.Dispose();
             }
+            if (disposing)
+                m_objToolTip.Dispose();
             base.Dispose(disposing);
         }
 

@@ -18,6 +18,7 @@ namespace TORTEZA.FileSystemUIComponent.View
         internal event SetTreeNodeState eSetNodeState;
 
         int m_iUncheckCount = 0;
+        ContextMenuStrip m_objCMenu;
         FileSystemUIComponentPresenter m_objFSUIComponentPresenter;
         MailFileDataView m_objFileDataView;
         internal string m_strReaderID;
@@ -386,9 +387,13 @@ namespace TORTEZA.FileSystemUIComponent.View
         {
             if (e.Button == MouseButtons.Right)
             {
-                // A new menu is built on each right-click. Save acts on the ids from
-                // getSelectedIds and warns when that list is null or empty.
+                // A new menu is built on each right-click, and the one before it is disposed.
+                // Save acts on the ids from getSelectedIds and warns when that list is null or
+                // empty.
                 ContextMenuStrip objCMenu = new ContextMenuStrip();
+                if (m_objCMenu != null)
+                    m_objCMenu.Dispose();
+                m_objCMenu = objCMenu;
                 ToolStripMenuItem objToolStrpMnuItm = new ToolStripMenuItem("Save");
                 objToolStrpMnuItm.Image = TORTEZA.FileSystemUIComponent.Properties.Resources.extract_16;
                 objToolStrpMnuItm.Click += new EventHandler(f_ToolStrpMnuItm_Click);

@@ -262,6 +262,8 @@ namespace TORTEZA.FileSystemUIComponent.View
             {
                 components.Dispose();
             }
+            if (disposing)
+                m_toolTip.Dispose();
             base.Dispose(disposing);
         }
 

@@ -216,6 +216,8 @@ namespace TORTEZA.FileSystemUIComponent.View
 			{
 				this.components.Dispose();
 			}
+			if (disposing)
+				this.m_toolTip.Dispose();
 			base.Dispose(disposing);
 		}
 

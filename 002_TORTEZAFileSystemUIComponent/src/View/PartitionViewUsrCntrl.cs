@@ -628,11 +628,13 @@ namespace TORTEZA.FileSystemUIComponent.View
                 {
                     Button btnScan = m_listButton[i];
 
+                    btnScan.Font.Dispose();
                     btnScan.Dispose();
                 }
                 for (int i = 0; i < m_FormateddScanButtonList.Count; i++)
                 {
                     Button btndupScan = m_FormateddScanButtonList[i];
+                    btndupScan.Font.Dispose();
                     btndupScan.Dispose();
                 }
             }
@@ -718,9 +720,11 @@ namespace TORTEZA.FileSystemUIComponent.View
                 if (e.Button == MouseButtons.Right)
                 {
                     // A fresh context menu with a single Scan entry is attached on every right
-                    // click and shown at the cursor. The entry acts on m_Item, the item under the
-                    // cursor.
+                    // click, in place of the old one, which is disposed, and shown at the cursor.
+                    // The entry acts on m_Item, the item under the cursor.
                     ContextMenuStrip f_ToolStrip = new ContextMenuStrip();
+                    if (driveLstView.ContextMenuStrip != null)
+                        driveLstView.ContextMenuStrip.Dispose();
 
                     ToolStripMenuItem _toolStripMenuItem = new ToolStripMenuItem("Scan");
                     _toolStripMenuItem.Image = Properties.Resources.scan;
