@@ -150,9 +150,8 @@ namespace TORTEZA.FileSystemUIComponent
                         SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
                     return isValid;
                 }
-                // The lookup uses the lower-cased, trimmed text, while the add below only
-                // lower-cases it. A path with surrounding spaces is stored untrimmed, so it is not
-                // found as a duplicate later.
+                // The lookup uses the lower-cased, trimmed text, and the scanned list stores it in
+                // the same form, so a path typed with surrounding spaces is found as a duplicate.
                 if (objAddFileView.sysRadioButtonFile.Checked)
                 {
                     if (objAddFileView.ScannedFilesPath.Contains(objAddFileView.sysTextBoxPath.Text.ToLower().Trim()))
@@ -166,15 +165,16 @@ namespace TORTEZA.FileSystemUIComponent
                         return isValid;
                     }
                     objAddFileView.SelectedFilesPath.Add(objAddFileView.sysTextBoxPath.Text.ToLower());
-                    objAddFileView.ScannedFilesPath.Add(objAddFileView.sysTextBoxPath.Text.ToLower());
+                    objAddFileView.ScannedFilesPath.Add(objAddFileView.sysTextBoxPath.Text.ToLower().Trim());
                 }
                    
                 // In folder mode SelectedFilesPath is replaced, not appended to. If the folder
-                // can't be read, SearchFilesInDir returns null and the calls below run on null.
+                // can't be read, SearchFilesInDir returns null, which is refused like a folder
+                // without files.
                 if (objAddFileView.sysRadioButtonFolder.Checked)
                 {
                     objAddFileView.SelectedFilesPath = SearchFilesInDir(objAddFileView.sysTextBoxPath.Text);
-                    if (objAddFileView.SelectedFilesPath != null && objAddFileView.SelectedFilesPath.Count == 0)
+                    if (objAddFileView.SelectedFilesPath == null || objAddFileView.SelectedFilesPath.Count == 0)
                     {
                         SysFramework.Tools.SysUtil.ShowAlert(Common.AppSettings.Company
                             + " " + Common.AppSettings.Product, Common.Message.NO_FILE_IN_FOLDER,

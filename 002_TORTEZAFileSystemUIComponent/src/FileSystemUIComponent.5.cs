@@ -300,11 +300,12 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // AfterCheck is detached while the node's check state is set from the search
                 // control. The change then does not cascade to the child nodes or raise further
-                // handler work. It is reattached straight after. If the Checked assignment throws,
-                // the catch logs it and the handler stays detached.
+                // handler work. It is reattached straight after. With no node selected there is
+                // nothing to set.
                 UnregisterAfterCheck(sysTreeViewSearch);
 
-                sysTreeViewSearch.SelectedNode.Checked = p_bChecked;
+                if (sysTreeViewSearch.SelectedNode != null)
+                    sysTreeViewSearch.SelectedNode.Checked = p_bChecked;
 
                 registerAfterCheck(sysTreeViewSearch);
             }
@@ -322,11 +323,11 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // Same pattern as the search tree. The explore control's checkbox state is
                 // mirrored onto the selected tree node without triggering the child cascade in
-                // sysTreeViewExplore_AfterCheck. SelectedNode must be non-null here, or the
-                // assignment throws and AfterCheck is left unregistered.
+                // sysTreeViewExplore_AfterCheck. With no node selected there is nothing to mirror.
                 UnregisterAfterCheck(sysTreeViewExplore);
 
-                sysTreeViewExplore.SelectedNode.Checked = p_bChecked;
+                if (sysTreeViewExplore.SelectedNode != null)
+                    sysTreeViewExplore.SelectedNode.Checked = p_bChecked;
 
                 registerAfterCheck(sysTreeViewExplore);
             }
@@ -635,15 +636,13 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     DeleteTempFolderContent();
 
-                    // Every process whose name starts with the configured ExeName is killed.
-                    // Because this is a prefix match, other processes with a longer name that
-                    // begins the same way are killed too. If the setting is null, StartsWith
-                    // throws and the catch logs it, so no processes are ended.
+                    // Every process whose name is the configured ExeName is killed. If the
+                    // setting is empty or null, no process has that name, so none is ended.
                     string strProcessName = Classes.Settings.GetSettingValue("ExeName");
                     System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcesses();
                     foreach (System.Diagnostics.Process proc in p)
                     {
-                        if (proc.ProcessName.StartsWith(strProcessName))
+                        if (proc.ProcessName.Equals(strProcessName))
                         {
                             proc.Kill();
                         }

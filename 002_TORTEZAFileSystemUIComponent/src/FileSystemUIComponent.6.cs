@@ -150,11 +150,16 @@ namespace TORTEZA.FileSystemUIComponent
         }
 
         /// <summary>
-        /// Runs when the folder load finishes. It binds the loaded data into the grid and
-        /// re-enables the tree that was disabled when the load started.
+        /// Runs when the folder load finishes. It logs a failed load, binds the loaded data into
+        /// the grid and re-enables the tree that was disabled when the load started.
         /// </summary>
         private void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Common.LogFile.Error(e.Error.Message);
+                Common.LogFile.Error(e.Error.StackTrace);
+            }
             objFSUICompPresenter.BindNewDataGridInUI();
             sysTreeViewExplore.Enabled = true;
         }

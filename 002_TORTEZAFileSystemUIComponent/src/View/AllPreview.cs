@@ -148,9 +148,11 @@ namespace TORTEZA.FileSystemUIComponent.View
                 }
                 // On an empty grid the header box keeps its current state. When called from
                 // outside the handler with a different value, this assignment raises
-                // CheckedChanged, so eSetNodeState fires as well.
+                // CheckedChanged, so eSetNodeState fires as well. Every row now has the new
+                // state, so the tally of unchecked rows is either none or all of them.
                 if (DataGridView.m_dtCacheSource.Rows.Count > 0)
                     m_objChkBox.Checked = p_bStatus;
+                m_iUncheckCount = p_bStatus ? 0 : DataGridView.m_dtCacheSource.Rows.Count;
                 DataGridView.Update();
                 DataGridView.Refresh();
             }
@@ -358,9 +360,9 @@ namespace TORTEZA.FileSystemUIComponent.View
             bool blIsAppRunning = false;
             try
             {
-                string strAppName = "MBOXViewer.exe";
+                string strAppName = "MBOXViewer";
                 Process[] objPrcRunning = Process.GetProcessesByName(strAppName);
-                if (objPrcRunning.Length > 1)
+                if (objPrcRunning.Length > 0)
                     blIsAppRunning = true;
             }
             catch (Exception)

@@ -84,13 +84,13 @@ namespace TORTEZA.FileSystemUIComponent.View
                 lblDestPath.Text = value;
             }
         }
-        internal string FileName
+        internal string FileNameVal
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 string str = value;
-                m_toolTip.SetToolTip(lblFileName, value);
+                m_toolTip.SetToolTip(lblFileNameVal, value);
                 // Null or empty text goes to the label unchanged. The tooltip above always gets
                 // the full value.
                 if (!string.IsNullOrEmpty(str))
@@ -111,15 +111,15 @@ namespace TORTEZA.FileSystemUIComponent.View
                         str = first + "\n" + second;
                     }
                 }
-                lblFileName.Text = str;
+                lblFileNameVal.Text = str;
             }
         }
-        internal string FileNameVal
+        internal string FileName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                lblFileNameVal.Text = value;
+                lblFileName.Text = value;
             }
         }
         internal string DestPathVal
@@ -129,7 +129,7 @@ namespace TORTEZA.FileSystemUIComponent.View
             {
                 string str = value;
                 m_toolTip.SetToolTip(lblPathVal, value);
-                // Same wrapping rule as FileName. Null or empty goes through unchanged, and the
+                // Same wrapping rule as FileNameVal. Null or empty goes through unchanged, and the
                 // tooltip keeps the full path.
                 if (!string.IsNullOrEmpty(str))
                 {

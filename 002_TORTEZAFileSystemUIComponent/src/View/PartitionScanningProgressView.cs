@@ -40,12 +40,12 @@ namespace TORTEZA.FileSystemUIComponent.View
 			}
 		}
 
-		internal string FileName
+		internal string FileNameVal
 		{
 			set
 			{
 				string text = value;
-				this.m_toolTip.SetToolTip(this.lblFileName, value);
+				this.m_toolTip.SetToolTip(this.lblFileNameVal, value);
 				if (!string.IsNullOrEmpty(text))
 				{
 					// Keeps the label within two lines. A name over 96 characters shows chars
@@ -65,15 +65,15 @@ namespace TORTEZA.FileSystemUIComponent.View
 						text = str3 + "\n" + str4;
 					}
 				}
-				this.lblFileName.Text = text;
+				this.lblFileNameVal.Text = text;
 			}
 		}
 
-		internal string FileNameVal
+		internal string FileName
 		{
 			set
 			{
-				this.lblFileNameVal.Text = value;
+				this.lblFileName.Text = value;
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 				this.m_toolTip.SetToolTip(this.lblPathVal, value);
 				if (!string.IsNullOrEmpty(text))
 				{
-					// Same wrapping as FileName: over 96 chars gives 45 + 45 + "...", and 49 to 96
+					// Same wrapping as FileNameVal: over 96 chars gives 45 + 45 + "...", and 49 to 96
 					// chars are split after char 48.
 					if (text.Length > 96)
 					{
@@ -187,13 +187,15 @@ namespace TORTEZA.FileSystemUIComponent.View
 
 		private void stopScan()
 		{
-			// Exceptions from the stop handler are discarded so the dialog still closes.
+			// Exceptions from the stop handler are logged, and the dialog still closes.
 			try
 			{
 				this.eExportStopBtnClicked();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				LogFile.Error(ex.Message);
+				LogFile.Error(ex.StackTrace);
 			}
 		}
 

@@ -200,7 +200,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                             }
                             else if (!string.IsNullOrEmpty(f_ObjPartInfo.PartitionLabel))
                             {
-                                f_Element = new ListViewItem("Partition " + " (" + f_ObjPartInfo.PartitionLetter + ")", 2, f_Grp);
+                                f_Element = new ListViewItem("Partition " + " (" + f_ObjPartInfo.PartitionLabel + ")", 2, f_Grp);
                                 f_Element.ToolTipText = "Right-click a partition to scan";
                             }
                             else
@@ -236,10 +236,11 @@ namespace TORTEZA.FileSystemUIComponent.View
                 }
                 driveLstView.View = System.Windows.Forms.View.LargeIcon;
                 // Selects the first hard disk item and shows its properties. If group 0 is empty
-                // this throws, the outer catch logs it, and the finally block still runs.
-                driveLstView.Groups[0].Items[0].Selected = true;
+                // nothing is selected, and the buttons are still rebuilt below.
+                if (driveLstView.Groups[0].Items.Count > 0)
+                    driveLstView.Groups[0].Items[0].Selected = true;
 
-                if (driveLstView.Groups[0].Items[0].Tag != null)
+                if (driveLstView.Groups[0].Items.Count > 0 && driveLstView.Groups[0].Items[0].Tag != null)
                     addItemsToDriveListView(driveLstView.Groups[0].Items[0].Tag.ToString());
 
                 driveLstView.Refresh();
