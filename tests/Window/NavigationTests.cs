@@ -123,8 +123,8 @@ namespace WindowTests
                 Directory.CreateDirectory(Path.Combine(path, "sub"));
                 File.WriteAllText(Path.Combine(path, "left.txt"), "x");
             }
-            // Yes ends every process whose name starts with the ExeName setting: under Mono that
-            // is the program's own process, never this test host nor anything else here.
+            // Yes ends every process named as the ExeName setting: under Mono that is the
+            // program's own process, never this test host nor anything else here.
             string exeName = System.Configuration.ConfigurationManager.AppSettings["ExeName"];
             Assert.Equal("FileSystemUIComponent", exeName);
             Assert.DoesNotContain(Process.GetProcesses(), process =>
