@@ -336,9 +336,12 @@ namespace StorageDAL
                     }
                     catch (Exception Ex)
                     {
-                        if (Ex.Message.Equals("database is locked") ||
-                            Ex.Message.Equals("unable to open database file"))
-                            return blSuccess;
+                        // A failed statement fails the whole batch: it is rolled back, not
+                        // committed without the statement.
+                        Logger.Error(Ex.StackTrace);
+                        Logger.Error(Ex.Message);
+                        dbtrans.Rollback();
+                        return blSuccess;
                     }
                 }
                 // One transaction per batch makes the batch of up to 1000 statements a single
@@ -367,6 +370,11 @@ namespace StorageDAL
                     if (dbcmd != null)
                     {
                         dbcmd.Dispose();
+                    }
+                    // Disposing a transaction that was not committed rolls it back.
+                    if (dbtrans != null)
+                    {
+                        dbtrans.Dispose();
                     }
                 }
                 catch (Exception ex)

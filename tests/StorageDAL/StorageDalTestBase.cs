@@ -98,15 +98,24 @@ namespace StorageDALTests
             return Rows(dataSet).Select(row => (string)row["Name"]).ToArray();
         }
 
-        /// <summary>Counts a table's rows through a connection of its own, so only what reached the file counts.</summary>
+        /// <summary>A connection of its own to the file, so only what reached the file counts.</summary>
+        protected SQLiteConnection OpenOnDisk()
+        {
+            var connection = new SQLiteConnection("Data Source=" + DatabasePath + ";Version=3;New=false");
+            connection.Open();
+            return connection;
+        }
+
+        protected object OnDisk(string query)
+        {
+            using (var connection = OpenOnDisk())
+            using (var command = new SQLiteCommand(query, connection))
+                return command.ExecuteScalar();
+        }
+
         protected long CountOnDisk(string table)
         {
-            using (var connection = new SQLiteConnection("Data Source=" + DatabasePath + ";Version=3;New=false"))
-            using (var command = new SQLiteCommand("select count(*) from " + table, connection))
-            {
-                connection.Open();
-                return (long)command.ExecuteScalar();
-            }
+            return (long)OnDisk("select count(*) from " + table);
         }
     }
 }

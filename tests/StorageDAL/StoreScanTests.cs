@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using TORTEZA.FileSystemItems;
@@ -44,6 +45,27 @@ namespace StorageDALTests
             Assert.Equal(1000, CountOnDisk("SysFolder"));
             Dal.commitTransaction();
             Assert.Equal(1001, CountOnDisk("SysFolder"));
+        }
+
+        [Fact]
+        public void BatchThatCannotCommitWhileTheFileIsReadDoesNotHoldUpLaterBatches()
+        {
+            StoreScan();
+            using (SQLiteConnection other = OpenOnDisk())
+            using (var read = new SQLiteCommand("select * from SysFolder", other))
+            using (SQLiteDataReader rows = read.ExecuteReader())
+            {
+                rows.Read();
+                Dal.Insert(NewFolder(8, RootNode, "Locked"), null);
+                Dal.commitTransaction();
+            }
+
+            Dal.Insert(NewFolder(9, RootNode, "Later"), null);
+            Dal.commitTransaction();
+
+            // The batch caught by the reader is lost; the later one reaches the file.
+            Assert.Equal(4, CountOnDisk("SysFolder"));
+            Assert.Equal(1L, OnDisk("select count(*) from SysFolder where Name = 'Later'"));
         }
 
         [Fact]
