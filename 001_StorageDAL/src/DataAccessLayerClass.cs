@@ -604,7 +604,7 @@ namespace StorageDAL
         private string GetQueryForInsertPartitionInfoTable(PartitionInfo partitionInfo)
         {
            String str = System.Convert.ToBase64String(partitionInfo.BootSector);
-            string strSQLQuery = "INSERT INTO PartitionInfo VALUES(" + "'" + (partitionInfo.BootSector) + "'," + "" + partitionInfo.BytesPerCluster + "," +
+            string strSQLQuery = "INSERT INTO PartitionInfo VALUES(" + "'" + str + "'," + "" + partitionInfo.BytesPerCluster + "," +
                                  "" + partitionInfo.BytesPerSectors + ",'" + ToSqlLiteral(partitionInfo.DeviceID) + "','" +
                                  ToSqlLiteral(partitionInfo.DeviceMediaType) + "'," + "'" + ToSqlLiteral(partitionInfo.DeviceModel) + "'," +
                                  partitionInfo.DeviceSize + "," + (int)partitionInfo.FileSystemType + "," + partitionInfo.FreeSpace + "," +

@@ -20,6 +20,7 @@ namespace StorageDALTests
 
             Assert.True(File.Exists(DatabasePath));
             Assert.Equal(1, CountOnDisk("PartitionInfo"));
+            Assert.Equal(new byte[512], Convert.FromBase64String((string)OnDisk("select BootSector from PartitionInfo")));
             Assert.Equal(RootNode, Dal.getRootFolder(Partition, Scan));
             // The root is its own parent, so the tree gets the root node from the root's own listing.
             Assert.Equal(new[] { "Docs", "Label", "Pics" }, Names(Dal.getAllChildFolderItem(RootNode, Partition, Scan)).OrderBy(n => n));
