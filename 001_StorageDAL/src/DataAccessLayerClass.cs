@@ -881,8 +881,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
 
             }
@@ -928,8 +930,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -978,8 +982,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1030,8 +1036,10 @@ namespace StorageDAL
             {
                 
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1073,8 +1081,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1121,8 +1131,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1175,8 +1187,10 @@ namespace StorageDAL
             {
                 
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1218,8 +1232,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1262,7 +1278,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -1306,7 +1323,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -1393,8 +1411,10 @@ namespace StorageDAL
             finally
             {
                 strBld =null;
-                 command.Dispose();
-                 dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1441,8 +1461,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1482,8 +1504,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1592,8 +1616,10 @@ namespace StorageDAL
             }
             finally
             {
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
               
             }
             return objDataset;
@@ -1634,8 +1660,10 @@ namespace StorageDAL
             }
             finally
             {
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
               
             }
             return objDataset;
@@ -1881,8 +1909,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -1924,8 +1954,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -1967,8 +1999,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2012,8 +2046,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -2082,8 +2118,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2147,8 +2185,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2277,7 +2317,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -2318,8 +2359,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2373,8 +2416,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2429,8 +2474,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -2493,8 +2540,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -2565,8 +2614,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2626,8 +2677,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2726,7 +2779,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -2782,7 +2836,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using TORTEZA.FileSystemItems;
 using Xunit;
@@ -47,6 +48,18 @@ namespace StorageDALTests
 
             Assert.Equal(expected.Split(',').OrderBy(n => n), found.OrderBy(n => n));
             Assert.Equal(found.Length, Dal.getItemCount(search));
+        }
+
+        [Fact]
+        public void ListingsOfAFileThatCannotBeOpenedComeBackEmpty()
+        {
+            // Back closes the connection; with the stored scans gone, the next Open fails.
+            StoreScan(NewFile(100, 6, "a.txt"));
+            Dal.Stoptransaction();
+            Directory.Delete(Path.GetDirectoryName(DatabasePath), true);
+
+            Assert.Null(Dal.getPageOfFilesForFolder(0, 10, Fid(6), "Name", "ASC"));
+            Assert.Equal(0, Dal.getItemCount(Fid(6)));
         }
 
         private SearchReaderParams Search(SearchFilterType filter, string text)
