@@ -2807,19 +2807,19 @@ namespace StorageDAL
                 }
 
                 string strFolders = getFoldersCommaSeperated(p_ObjSearch.FoldersToSearch);
-                // The partition value is concatenated through the PartitionId object's text form.
+                // The partition is matched by its offset, as in the other counts.
                 if(p_ObjSearch.FilterType == SearchFilterType.FILE_NAME)
-                    strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
+                    strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
                 else if (p_ObjSearch.FilterType == SearchFilterType.CREATED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Created >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Created >= '" +
                                                             p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Created < '" +
                                                             p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.LASTACCESSED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND LastAccess >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND LastAccess >= '" +
                                                             p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND LastAccess < '" +
                                                             p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.MODIFIED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Modified >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Modified >= '" +
                                                               p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Modified < '" +
                                                               p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 

@@ -48,6 +48,7 @@ namespace StorageDALTests
 
             Assert.Equal(expected.Split(',').OrderBy(n => n), found.OrderBy(n => n));
             Assert.Equal(found.Length, Dal.getItemCount(search));
+            Assert.Equal(found.Length, Dal.getItemCount(search, Partition));
         }
 
         [Fact]
