@@ -1366,7 +1366,10 @@ namespace StorageDAL
             }
             finally
             {
-                
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1808,7 +1811,10 @@ namespace StorageDAL
             }
             finally
             {
-                
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return dataSetFolders;
         }
@@ -1850,7 +1856,10 @@ namespace StorageDAL
             }
             finally
             {
-                
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return dataSetFolders;
         }
