@@ -108,6 +108,8 @@ namespace StorageDAL
             // dropped, not written into the new file.
             _lstInsertQuery = new List<string>();
             _lstUpdateQuery = new List<string>();
+            if (_sqliteConnectionInstance != null)
+                _sqliteConnectionInstance.Close();
             _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
             // The schema is created only for a new file. An existing file is opened as it is, and
             // its tables are assumed to be present already.
@@ -144,6 +146,8 @@ namespace StorageDAL
             m_isDataBaseExists = File.Exists(strDBFileName);
             _lstInsertQuery = new List<string>();
             _lstUpdateQuery = new List<string>();
+            if (_sqliteConnectionInstance != null)
+                _sqliteConnectionInstance.Close();
             // Same sequence as the partition overload, but the file is named after the reader id.
             _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
             if (m_isDataBaseExists == false)
@@ -170,8 +174,10 @@ namespace StorageDAL
             try
             {
                 string strDBFileName = GetDataBaseFileName(p_currentPartitionID, p_ScanType);
-                // Replaces the shared connection without closing the previous one. Open errors are
-                // only logged.
+                // Replaces the shared connection, closing the previous one. Open errors are only
+                // logged.
+                if (_sqliteConnectionInstance != null)
+                    _sqliteConnectionInstance.Close();
                 _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
                 if (_sqliteConnectionInstance.State != ConnectionState.Open)
                 {
@@ -193,6 +199,8 @@ namespace StorageDAL
             try
             {
                 string strDBFileName = GetDataBaseFileName(p_ReaderID);
+                if (_sqliteConnectionInstance != null)
+                    _sqliteConnectionInstance.Close();
                 _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
                 if (_sqliteConnectionInstance.State != ConnectionState.Open)
                 {
