@@ -108,6 +108,8 @@ namespace StorageDAL
             // dropped, not written into the new file.
             _lstInsertQuery = new List<string>();
             _lstUpdateQuery = new List<string>();
+            if (_sqliteConnectionInstance != null)
+                _sqliteConnectionInstance.Close();
             _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
             // The schema is created only for a new file. An existing file is opened as it is, and
             // its tables are assumed to be present already.
@@ -144,6 +146,8 @@ namespace StorageDAL
             m_isDataBaseExists = File.Exists(strDBFileName);
             _lstInsertQuery = new List<string>();
             _lstUpdateQuery = new List<string>();
+            if (_sqliteConnectionInstance != null)
+                _sqliteConnectionInstance.Close();
             // Same sequence as the partition overload, but the file is named after the reader id.
             _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
             if (m_isDataBaseExists == false)
@@ -170,8 +174,10 @@ namespace StorageDAL
             try
             {
                 string strDBFileName = GetDataBaseFileName(p_currentPartitionID, p_ScanType);
-                // Replaces the shared connection without closing the previous one. Open errors are
-                // only logged.
+                // Replaces the shared connection, closing the previous one. Open errors are only
+                // logged.
+                if (_sqliteConnectionInstance != null)
+                    _sqliteConnectionInstance.Close();
                 _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
                 if (_sqliteConnectionInstance.State != ConnectionState.Open)
                 {
@@ -193,6 +199,8 @@ namespace StorageDAL
             try
             {
                 string strDBFileName = GetDataBaseFileName(p_ReaderID);
+                if (_sqliteConnectionInstance != null)
+                    _sqliteConnectionInstance.Close();
                 _sqliteConnectionInstance = new SQLiteConnection(GetDatabaseConnectionString(strDBFileName));
                 if (_sqliteConnectionInstance.State != ConnectionState.Open)
                 {
@@ -336,9 +344,12 @@ namespace StorageDAL
                     }
                     catch (Exception Ex)
                     {
-                        if (Ex.Message.Equals("database is locked") ||
-                            Ex.Message.Equals("unable to open database file"))
-                            return blSuccess;
+                        // A failed statement fails the whole batch: it is rolled back, not
+                        // committed without the statement.
+                        Logger.Error(Ex.StackTrace);
+                        Logger.Error(Ex.Message);
+                        dbtrans.Rollback();
+                        return blSuccess;
                     }
                 }
                 // One transaction per batch makes the batch of up to 1000 statements a single
@@ -367,6 +378,11 @@ namespace StorageDAL
                     if (dbcmd != null)
                     {
                         dbcmd.Dispose();
+                    }
+                    // Disposing a transaction that was not committed rolls it back.
+                    if (dbtrans != null)
+                    {
+                        dbtrans.Dispose();
                     }
                 }
                 catch (Exception ex)
@@ -596,7 +612,7 @@ namespace StorageDAL
         private string GetQueryForInsertPartitionInfoTable(PartitionInfo partitionInfo)
         {
            String str = System.Convert.ToBase64String(partitionInfo.BootSector);
-            string strSQLQuery = "INSERT INTO PartitionInfo VALUES(" + "'" + (partitionInfo.BootSector) + "'," + "" + partitionInfo.BytesPerCluster + "," +
+            string strSQLQuery = "INSERT INTO PartitionInfo VALUES(" + "'" + str + "'," + "" + partitionInfo.BytesPerCluster + "," +
                                  "" + partitionInfo.BytesPerSectors + ",'" + ToSqlLiteral(partitionInfo.DeviceID) + "','" +
                                  ToSqlLiteral(partitionInfo.DeviceMediaType) + "'," + "'" + ToSqlLiteral(partitionInfo.DeviceModel) + "'," +
                                  partitionInfo.DeviceSize + "," + (int)partitionInfo.FileSystemType + "," + partitionInfo.FreeSpace + "," +
@@ -873,8 +889,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
 
             }
@@ -920,8 +938,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -970,8 +990,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1022,8 +1044,10 @@ namespace StorageDAL
             {
                 
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1065,8 +1089,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1113,8 +1139,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1167,8 +1195,10 @@ namespace StorageDAL
             {
                 
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1210,8 +1240,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -1254,7 +1286,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -1298,7 +1331,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -1340,7 +1374,10 @@ namespace StorageDAL
             }
             finally
             {
-                
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1385,8 +1422,10 @@ namespace StorageDAL
             finally
             {
                 strBld =null;
-                 command.Dispose();
-                 dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1433,8 +1472,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1474,8 +1515,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return objDataSet;
         }
@@ -1584,8 +1627,10 @@ namespace StorageDAL
             }
             finally
             {
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
               
             }
             return objDataset;
@@ -1626,8 +1671,10 @@ namespace StorageDAL
             }
             finally
             {
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
               
             }
             return objDataset;
@@ -1772,7 +1819,10 @@ namespace StorageDAL
             }
             finally
             {
-                
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return dataSetFolders;
         }
@@ -1814,7 +1864,10 @@ namespace StorageDAL
             }
             finally
             {
-                
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
             }
             return dataSetFolders;
         }
@@ -1873,8 +1926,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -1916,8 +1971,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -1959,8 +2016,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2004,8 +2063,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -2074,8 +2135,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2139,8 +2202,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2269,7 +2334,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -2310,8 +2376,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2365,8 +2433,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2421,8 +2491,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -2485,8 +2557,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                
             }
             return objDataSet;
@@ -2557,8 +2631,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2618,8 +2694,10 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
-                dataAdapter.Dispose();
+                if (command != null)
+                    command.Dispose();
+                if (dataAdapter != null)
+                    dataAdapter.Dispose();
                 
             }
             return objDataSet;
@@ -2718,7 +2796,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
@@ -2745,19 +2824,19 @@ namespace StorageDAL
                 }
 
                 string strFolders = getFoldersCommaSeperated(p_ObjSearch.FoldersToSearch);
-                // The partition value is concatenated through the PartitionId object's text form.
+                // The partition is matched by its offset, as in the other counts.
                 if(p_ObjSearch.FilterType == SearchFilterType.FILE_NAME)
-                    strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
+                    strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
                 else if (p_ObjSearch.FilterType == SearchFilterType.CREATED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Created >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Created >= '" +
                                                             p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Created < '" +
                                                             p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.LASTACCESSED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND LastAccess >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND LastAccess >= '" +
                                                             p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND LastAccess < '" +
                                                             p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.MODIFIED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Modified >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Modified >= '" +
                                                               p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Modified < '" +
                                                               p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 
@@ -2774,7 +2853,8 @@ namespace StorageDAL
             finally
             {
                 strBld = null;
-                command.Dispose();
+                if (command != null)
+                    command.Dispose();
             }
             return itemCount;
         }
