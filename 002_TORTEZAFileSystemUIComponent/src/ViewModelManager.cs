@@ -1869,8 +1869,9 @@ namespace TORTEZA.FileSystemUIComponent
 
                 // Each segment becomes one directory level. Empty segments from leading, trailing
                 // or doubled separators are skipped, and characters invalid in file names are
-                // replaced with '_' before each level is created. Stored paths use '\' on every
-                // system.
+                // replaced with '_' before each level is created. A segment that would not lead
+                // into the level before it ("." or "..") is skipped too, so every level stays
+                // inside the destination. Stored paths use '\' on every system.
                 FolderPaths = p_strFilePath.Split('\\', Path.DirectorySeparatorChar);
 
                 if ((FolderPaths != null) && (FolderPaths.Length != 0))
@@ -1887,6 +1888,9 @@ namespace TORTEZA.FileSystemUIComponent
                         if (!String.IsNullOrEmpty(FolderPath))
                         {
                             strRemoveInvalidCharsFromFileName = RemoveInvalidCharsFromFileName(FolderPath);
+                            if (!Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar + strRemoveInvalidCharsFromFileName)
+                                .StartsWith(Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar), StringComparison.Ordinal))
+                                continue;
                             strDestPath = (strDestPath + Path.DirectorySeparatorChar + strRemoveInvalidCharsFromFileName);
                         }
 
