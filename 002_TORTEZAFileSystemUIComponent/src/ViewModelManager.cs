@@ -2417,6 +2417,10 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // Runs even after a failure, so later saves use this partition's reader.
                 m_StorageReader = m_objStorageReader;
+
+                // A failed scan marks the queue finished too, so the consumer started above ends.
+                if (SysFolderBCollection != null)
+                    SysFolderBCollection.CompleteAdding();
             }
 
             return blIsScanned;
