@@ -1743,6 +1743,13 @@ namespace TORTEZA.FileSystemUIComponent
 
                         intBuffLen = ((PrinoVex.Storage.StorageReader)m_StorageReader).Read(objTo.FileID, out btArrBuffer, intBytesWrote, iRetLen, objTo.FolderPath);
 
+                        // A return of -1 from this reader overload stops the copy, as in
+                        // SaveFile(String, SysFile).
+                        if (intBuffLen == -1)
+                        {
+                            break;
+                        }
+
                         objFStream.Write(btArrBuffer, 0, btArrBuffer.Length);
 
                         intBytesWrote += intBuffLen;
