@@ -648,9 +648,10 @@ namespace TORTEZA.FileSystemUIComponent
 
             try
             {
-                // The passed reader id is always replaced by the id of m_objStorageReader, so the
-                // argument has no effect.
-                p_strReaderID = m_objStorageReader.ReaderID;
+                // The folder's own reader lists it; the partition view's reader stands in only
+                // when no reader id is passed.
+                if (String.IsNullOrEmpty(p_strReaderID))
+                    p_strReaderID = m_objStorageReader.ReaderID;
 
                 if (m_dictReaderIDToReaderObjMap != null && m_dictReaderIDToReaderObjMap.ContainsKey(p_strReaderID))
                     objReader = m_dictReaderIDToReaderObjMap[p_strReaderID];
@@ -1981,9 +1982,13 @@ namespace TORTEZA.FileSystemUIComponent
                 if (this.m_objStorageReader != null)
                 {
                     m_StorageReader = m_objStorageReader;
+                    // The reader that scanned the folder walks it, as SaveFile picks the file's
+                    // reader.
+                    if (p_objFoldrId != null && !String.IsNullOrEmpty(p_objFoldrId.ReaderID) && m_dictReaderIDToReaderObjMap.ContainsKey(p_objFoldrId.ReaderID))
+                        m_StorageReader = m_dictReaderIDToReaderObjMap[p_objFoldrId.ReaderID];
                     // Files are exported through the eFileFound handler while the reader walks the
                     // folder. The return value is always false.
-                    m_objStorageReader.GetFolderFiles(p_objFoldrId);
+                    m_StorageReader.GetFolderFiles(p_objFoldrId);
                 }
             }
             catch (Exception objExc)
@@ -2012,7 +2017,9 @@ namespace TORTEZA.FileSystemUIComponent
                 if (this.m_objStorageReader != null)
                 {
                     m_StorageReader = m_objStorageReader;
-                    ((PrinoVex.Storage.StorageReader)m_objStorageReader).GetFolderFiles(p_objFoldrId, p_OriginalFilePath);
+                    if (p_objFoldrId != null && !String.IsNullOrEmpty(p_objFoldrId.ReaderID) && m_dictReaderIDToReaderObjMap.ContainsKey(p_objFoldrId.ReaderID))
+                        m_StorageReader = m_dictReaderIDToReaderObjMap[p_objFoldrId.ReaderID];
+                    ((PrinoVex.Storage.StorageReader)m_StorageReader).GetFolderFiles(p_objFoldrId, p_OriginalFilePath);
                 }
             }
             catch (Exception objExc)

@@ -196,6 +196,27 @@ namespace WindowTests
         }
 
         [Fact]
+        public void AFolderScannedBeforeARefreshIsListedAndSavedByTheReaderThatScannedIt()
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "FileSystemUIComponent.log");
+            ScanAndList();
+            Field<ToolStripButton>(Window, "toolStripBtnBack").PerformClick();
+            Field<ToolStripButton>(Window, "toolStrpBtnRefresh").PerformClick();
+            PumpUntil(() => PartitionView.Parent != null);
+            Field<ToolStripButton>(Window, "toolStripBtnForward").PerformClick();
+            long logged = new FileInfo(log).Length;
+            ClickNode(ExploreTree, FindNode(ExploreTree, "docs"));
+            Assert.Equal(logged, new FileInfo(log).Length);
+            FindNode(ExploreTree, "docs").Checked = true;
+
+            Save();
+
+            Assert.Equal(new[] { Said("FILESYSTEMUICOMPONENT_EXPORT_COMPLETE") }, Alerts);
+            Assert.Equal("dear sir", File.ReadAllText(Saved(@"Data\docs\letters\a.txt")));
+            Assert.Equal("bee", File.ReadAllText(Saved(@"Data\docs\b.txt")));
+        }
+
+        [Fact]
         public void StopAsksAndEndsTheSaveAndTheNextSaveWritesWholeFiles()
         {
             for (int i = 0; i < 500; i++)
