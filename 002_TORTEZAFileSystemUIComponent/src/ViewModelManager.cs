@@ -1436,6 +1436,12 @@ namespace TORTEZA.FileSystemUIComponent
                     Common.LogFile.Error(objExc.StackTrace);
                 }
             }
+            finally
+            {
+                // The destination file is closed also when the copy failed.
+                if (objFStream != null)
+                    objFStream.Close();
+            }
 
             return bSaveSuccess;
         }
@@ -1639,6 +1645,12 @@ namespace TORTEZA.FileSystemUIComponent
                     Common.LogFile.Error(objExc.StackTrace);
                 }
             }
+            finally
+            {
+                // The destination file is closed also when the copy failed.
+                if (objFStream != null)
+                    objFStream.Close();
+            }
 
             return bSaveSuccess;
         }
@@ -1826,6 +1838,12 @@ namespace TORTEZA.FileSystemUIComponent
                     Common.LogFile.Error(objExc.Message);
                     Common.LogFile.Error(objExc.StackTrace);
                 }
+            }
+            finally
+            {
+                // The destination file is closed also when the copy failed.
+                if (objFStream != null)
+                    objFStream.Close();
             }
 
             return bSaveSuccess;
