@@ -86,14 +86,17 @@ namespace TORTEZA.FileSystemUIComponent
                 // with AES using the same 16-byte value as key and IV.
                 if (IsXmlEncrypted(p_FilePath, out strDecryptedXMLContent))
                 {
-                    FileStream objFStream = new FileStream(p_FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    RijndaelManaged objRM = new RijndaelManaged();
-                    CryptoStream objCStream = new CryptoStream(objFStream, objRM.CreateDecryptor(this.key, this.key), CryptoStreamMode.Read);
-                    StreamReader objSReader = new StreamReader(objCStream);
-                    strDecryptedXMLContent = objSReader.ReadToEnd();
+                    // The file is closed also when decryption fails.
+                    using (FileStream objFStream = new FileStream(p_FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        RijndaelManaged objRM = new RijndaelManaged();
+                        CryptoStream objCStream = new CryptoStream(objFStream, objRM.CreateDecryptor(this.key, this.key), CryptoStreamMode.Read);
+                        StreamReader objSReader = new StreamReader(objCStream);
+                        strDecryptedXMLContent = objSReader.ReadToEnd();
 
-                    objCStream.Close();
-                    objFStream.Close();
+                        objCStream.Close();
+                        objFStream.Close();
+                    }
                 }
             }
             catch (Exception objExc)
