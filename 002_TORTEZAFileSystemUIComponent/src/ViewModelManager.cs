@@ -431,7 +431,7 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     if (!m_boolIsCSVGenerated)
                     {
-                        m_boolIsCSVGenerated = CreateCSVReports(strPath);
+                        m_boolIsCSVGenerated = CreateCSVReports(strPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                     }
 
                     bool blNeedToLog = true;
@@ -572,7 +572,7 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     if (!m_boolIsCSVGenerated)
                     {
-                        m_boolIsCSVGenerated = CreateCSVReports(strPath);
+                        m_boolIsCSVGenerated = CreateCSVReports(strPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                     }
 
                     bool blNeedToLog = true;
