@@ -2106,12 +2106,12 @@ namespace TORTEZA.FileSystemUIComponent
                 objReaderParams.ScanType = p_ScanType;
                 objReaderParams.StorageParams = objStorageParams;
                 objReaderManager = new TORTEZA.StorageReaderManager.StorageReaderManager();
-                // This reader gets no event handlers and is not stored in the map, and the method
-                // always returns false.
+                // This reader gets no event handlers and is not stored in the map. The method
+                // returns the scan's result.
                 objStorageReader = objReaderManager.GetStorageReader(objReaderParams);
                 objFSReaderScanParams = new FSReaderScanParams();
 
-                objStorageReader.Scan(objFSReaderScanParams);
+                bIsScanned = objStorageReader.Scan(objFSReaderScanParams);
             }
             catch (Exception objExc)
             {
