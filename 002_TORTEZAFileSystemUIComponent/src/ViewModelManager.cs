@@ -352,8 +352,10 @@ namespace TORTEZA.FileSystemUIComponent
 
                 strDestPath = p_strFolderPath + Path.DirectorySeparatorChar + p_strFileName;
 
-                // An existing destination is left untouched, and its path is returned as if the
-                // save had happened.
+                // A copy left by an earlier preview, possibly of another file of the same name, is
+                // replaced by a copy of this file.
+                File.Delete(strDestPath);
+
                 if (!File.Exists(strDestPath))
                 {
                     if (objArrTo == null)
@@ -496,6 +498,8 @@ namespace TORTEZA.FileSystemUIComponent
                 objArrTo = objReader.GetFiles(objArrIDs);
 
                 strDestPath = p_strFolderPath + Path.DirectorySeparatorChar + p_strFileName;
+
+                File.Delete(strDestPath);
 
                 if (!File.Exists(strDestPath))
                 {
