@@ -796,14 +796,15 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool IsMBOXFile(string p_strSourceFile)
         {
-            // Only the first 15 bytes are read. A shorter file leaves a shorter array, and the
-            // index checks then throw.
+            // Only the first 15 bytes are read. A shorter file is filled up with zero bytes,
+            // which match no marker, so the index checks stay inside the array.
             using (FileStream objFStream = new FileStream(p_strSourceFile, FileMode.Open, FileAccess.Read))
             {
                 BinaryReader objBReader = new BinaryReader(objFStream);
 
                 //Reading first 15 bytes of the header
                 Byte[] bytHeader = objBReader.ReadBytes(15);
+                Array.Resize(ref bytHeader, 15);
                 Int32 iIndex = 0;
 
                 // The check starts at offset 0, so only the first branch of IsMBOXMarkerFound
