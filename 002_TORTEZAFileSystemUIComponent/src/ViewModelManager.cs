@@ -86,14 +86,17 @@ namespace TORTEZA.FileSystemUIComponent
                 // with AES using the same 16-byte value as key and IV.
                 if (IsXmlEncrypted(p_FilePath, out strDecryptedXMLContent))
                 {
-                    FileStream objFStream = new FileStream(p_FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    RijndaelManaged objRM = new RijndaelManaged();
-                    CryptoStream objCStream = new CryptoStream(objFStream, objRM.CreateDecryptor(this.key, this.key), CryptoStreamMode.Read);
-                    StreamReader objSReader = new StreamReader(objCStream);
-                    strDecryptedXMLContent = objSReader.ReadToEnd();
+                    // The file is closed also when decryption fails.
+                    using (FileStream objFStream = new FileStream(p_FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        RijndaelManaged objRM = new RijndaelManaged();
+                        CryptoStream objCStream = new CryptoStream(objFStream, objRM.CreateDecryptor(this.key, this.key), CryptoStreamMode.Read);
+                        StreamReader objSReader = new StreamReader(objCStream);
+                        strDecryptedXMLContent = objSReader.ReadToEnd();
 
-                    objCStream.Close();
-                    objFStream.Close();
+                        objCStream.Close();
+                        objFStream.Close();
+                    }
                 }
             }
             catch (Exception objExc)
@@ -349,8 +352,10 @@ namespace TORTEZA.FileSystemUIComponent
 
                 strDestPath = p_strFolderPath + Path.DirectorySeparatorChar + p_strFileName;
 
-                // An existing destination is left untouched, and its path is returned as if the
-                // save had happened.
+                // A copy left by an earlier preview, possibly of another file of the same name, is
+                // replaced by a copy of this file.
+                File.Delete(strDestPath);
+
                 if (!File.Exists(strDestPath))
                 {
                     if (objArrTo == null)
@@ -428,7 +433,7 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     if (!m_boolIsCSVGenerated)
                     {
-                        m_boolIsCSVGenerated = CreateCSVReports(strPath);
+                        m_boolIsCSVGenerated = CreateCSVReports(strPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                     }
 
                     bool blNeedToLog = true;
@@ -493,6 +498,8 @@ namespace TORTEZA.FileSystemUIComponent
                 objArrTo = objReader.GetFiles(objArrIDs);
 
                 strDestPath = p_strFolderPath + Path.DirectorySeparatorChar + p_strFileName;
+
+                File.Delete(strDestPath);
 
                 if (!File.Exists(strDestPath))
                 {
@@ -569,7 +576,7 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     if (!m_boolIsCSVGenerated)
                     {
-                        m_boolIsCSVGenerated = CreateCSVReports(strPath);
+                        m_boolIsCSVGenerated = CreateCSVReports(strPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                     }
 
                     bool blNeedToLog = true;
@@ -648,9 +655,10 @@ namespace TORTEZA.FileSystemUIComponent
 
             try
             {
-                // The passed reader id is always replaced by the id of m_objStorageReader, so the
-                // argument has no effect.
-                p_strReaderID = m_objStorageReader.ReaderID;
+                // The folder's own reader lists it; the partition view's reader stands in only
+                // when no reader id is passed.
+                if (String.IsNullOrEmpty(p_strReaderID))
+                    p_strReaderID = m_objStorageReader.ReaderID;
 
                 if (m_dictReaderIDToReaderObjMap != null && m_dictReaderIDToReaderObjMap.ContainsKey(p_strReaderID))
                     objReader = m_dictReaderIDToReaderObjMap[p_strReaderID];
@@ -788,14 +796,15 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool IsMBOXFile(string p_strSourceFile)
         {
-            // Only the first 15 bytes are read. A shorter file leaves a shorter array, and the
-            // index checks then throw.
+            // Only the first 15 bytes are read. A shorter file is filled up with zero bytes,
+            // which match no marker, so the index checks stay inside the array.
             using (FileStream objFStream = new FileStream(p_strSourceFile, FileMode.Open, FileAccess.Read))
             {
                 BinaryReader objBReader = new BinaryReader(objFStream);
 
                 //Reading first 15 bytes of the header
                 Byte[] bytHeader = objBReader.ReadBytes(15);
+                Array.Resize(ref bytHeader, 15);
                 Int32 iIndex = 0;
 
                 // The check starts at offset 0, so only the first branch of IsMBOXMarkerFound
@@ -1435,6 +1444,12 @@ namespace TORTEZA.FileSystemUIComponent
                     Common.LogFile.Error(objExc.StackTrace);
                 }
             }
+            finally
+            {
+                // The destination file is closed also when the copy failed.
+                if (objFStream != null)
+                    objFStream.Close();
+            }
 
             return bSaveSuccess;
         }
@@ -1638,6 +1653,12 @@ namespace TORTEZA.FileSystemUIComponent
                     Common.LogFile.Error(objExc.StackTrace);
                 }
             }
+            finally
+            {
+                // The destination file is closed also when the copy failed.
+                if (objFStream != null)
+                    objFStream.Close();
+            }
 
             return bSaveSuccess;
         }
@@ -1743,6 +1764,13 @@ namespace TORTEZA.FileSystemUIComponent
 
                         intBuffLen = ((PrinoVex.Storage.StorageReader)m_StorageReader).Read(objTo.FileID, out btArrBuffer, intBytesWrote, iRetLen, objTo.FolderPath);
 
+                        // A return of -1 from this reader overload stops the copy, as in
+                        // SaveFile(String, SysFile).
+                        if (intBuffLen == -1)
+                        {
+                            break;
+                        }
+
                         objFStream.Write(btArrBuffer, 0, btArrBuffer.Length);
 
                         intBytesWrote += intBuffLen;
@@ -1819,6 +1847,12 @@ namespace TORTEZA.FileSystemUIComponent
                     Common.LogFile.Error(objExc.StackTrace);
                 }
             }
+            finally
+            {
+                // The destination file is closed also when the copy failed.
+                if (objFStream != null)
+                    objFStream.Close();
+            }
 
             return bSaveSuccess;
         }
@@ -1869,8 +1903,9 @@ namespace TORTEZA.FileSystemUIComponent
 
                 // Each segment becomes one directory level. Empty segments from leading, trailing
                 // or doubled separators are skipped, and characters invalid in file names are
-                // replaced with '_' before each level is created. Stored paths use '\' on every
-                // system.
+                // replaced with '_' before each level is created. A segment that would not lead
+                // into the level before it ("." or "..") is skipped too, so every level stays
+                // inside the destination. Stored paths use '\' on every system.
                 FolderPaths = p_strFilePath.Split('\\', Path.DirectorySeparatorChar);
 
                 if ((FolderPaths != null) && (FolderPaths.Length != 0))
@@ -1887,6 +1922,9 @@ namespace TORTEZA.FileSystemUIComponent
                         if (!String.IsNullOrEmpty(FolderPath))
                         {
                             strRemoveInvalidCharsFromFileName = RemoveInvalidCharsFromFileName(FolderPath);
+                            if (!Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar + strRemoveInvalidCharsFromFileName)
+                                .StartsWith(Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar), StringComparison.Ordinal))
+                                continue;
                             strDestPath = (strDestPath + Path.DirectorySeparatorChar + strRemoveInvalidCharsFromFileName);
                         }
 
@@ -1970,9 +2008,13 @@ namespace TORTEZA.FileSystemUIComponent
                 if (this.m_objStorageReader != null)
                 {
                     m_StorageReader = m_objStorageReader;
+                    // The reader that scanned the folder walks it, as SaveFile picks the file's
+                    // reader.
+                    if (p_objFoldrId != null && !String.IsNullOrEmpty(p_objFoldrId.ReaderID) && m_dictReaderIDToReaderObjMap.ContainsKey(p_objFoldrId.ReaderID))
+                        m_StorageReader = m_dictReaderIDToReaderObjMap[p_objFoldrId.ReaderID];
                     // Files are exported through the eFileFound handler while the reader walks the
                     // folder. The return value is always false.
-                    m_objStorageReader.GetFolderFiles(p_objFoldrId);
+                    m_StorageReader.GetFolderFiles(p_objFoldrId);
                 }
             }
             catch (Exception objExc)
@@ -2001,7 +2043,9 @@ namespace TORTEZA.FileSystemUIComponent
                 if (this.m_objStorageReader != null)
                 {
                     m_StorageReader = m_objStorageReader;
-                    ((PrinoVex.Storage.StorageReader)m_objStorageReader).GetFolderFiles(p_objFoldrId, p_OriginalFilePath);
+                    if (p_objFoldrId != null && !String.IsNullOrEmpty(p_objFoldrId.ReaderID) && m_dictReaderIDToReaderObjMap.ContainsKey(p_objFoldrId.ReaderID))
+                        m_StorageReader = m_dictReaderIDToReaderObjMap[p_objFoldrId.ReaderID];
+                    ((PrinoVex.Storage.StorageReader)m_StorageReader).GetFolderFiles(p_objFoldrId, p_OriginalFilePath);
                 }
             }
             catch (Exception objExc)
@@ -2067,12 +2111,12 @@ namespace TORTEZA.FileSystemUIComponent
                 objReaderParams.ScanType = p_ScanType;
                 objReaderParams.StorageParams = objStorageParams;
                 objReaderManager = new TORTEZA.StorageReaderManager.StorageReaderManager();
-                // This reader gets no event handlers and is not stored in the map, and the method
-                // always returns false.
+                // This reader gets no event handlers and is not stored in the map. The method
+                // returns the scan's result.
                 objStorageReader = objReaderManager.GetStorageReader(objReaderParams);
                 objFSReaderScanParams = new FSReaderScanParams();
 
-                objStorageReader.Scan(objFSReaderScanParams);
+                bIsScanned = objStorageReader.Scan(objFSReaderScanParams);
             }
             catch (Exception objExc)
             {
@@ -2413,6 +2457,10 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // Runs even after a failure, so later saves use this partition's reader.
                 m_StorageReader = m_objStorageReader;
+
+                // A failed scan marks the queue finished too, so the consumer started above ends.
+                if (SysFolderBCollection != null)
+                    SysFolderBCollection.CompleteAdding();
             }
 
             return blIsScanned;
