@@ -116,15 +116,34 @@ namespace WindowTests
         [Fact]
         public void SelectingAFileShowsItsContentInThePreviewWindow()
         {
+            DiskFile(@"Data\mail\notes.txt", "other notes");
+            DiskFile(@"Data\mail\VERSION", "1.0");
             StartOnScannedData();
             ClickNode(ExploreTree, FindNode(ExploreTree, "Data"));
+            Assert.Contains(PreviewControls(3, "readme.txt"), control => control is TextBox && control.Text == "hello");
+
+            // A file of the same name in another folder shows its own content, and a short file
+            // without an extension opens from its Path cell as well.
+            ClickNode(ExploreTree, FindNode(ExploreTree, "docs"));
+            Assert.Contains(PreviewControls(3, "notes.txt"), control => control is TextBox && control.Text == "notes");
+            ClickNode(ExploreTree, FindNode(ExploreTree, "mail"));
+            Assert.Contains(PreviewControls(3, "notes.txt"), control => control is TextBox && control.Text == "other notes");
+            Assert.NotEmpty(PreviewControls(8, "VERSION"));
+        }
+
+        /// <summary>Clicks the cell of the listed file and closes the preview window it opens, giving its controls.</summary>
+        private Control[] PreviewControls(int column, string name)
+        {
             DataGridView grid = Field<DataGridView>(Window.m_objExploreUsrCntrl, "DataGridView");
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(gridRow => (string)gridRow.Cells[3].Value == name).Index;
 
-            Call(Window.m_objExploreUsrCntrl, "DataGridView_CellClick", grid, new DataGridViewCellEventArgs(3, 0));
+            Call(Window.m_objExploreUsrCntrl, "DataGridView_CellClick", grid, new DataGridViewCellEventArgs(column, row));
 
-            Preview preview = Application.OpenForms.OfType<Preview>().Single();
-            Assert.Contains(Descendants(preview), control => control is TextBox && control.Text == "hello");
-            preview.Close();
+            Preview preview = Application.OpenForms.OfType<Preview>().SingleOrDefault();
+            Control[] controls = preview == null ? new Control[0] : Descendants(preview);
+            if (preview != null)
+                preview.Close();
+            return controls;
         }
 
         [Fact]
