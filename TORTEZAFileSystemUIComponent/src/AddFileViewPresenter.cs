@@ -477,10 +477,10 @@ namespace TORTEZA.FileSystemUIComponent
                 }
                 else
                 {
-                    PrinoVex.Gadgets.Util.ShowAlert(Common.AppSettings.Company,
+                    SysFramework.Tools.SysUtil.ShowAlert(Common.AppSettings.Company,
                         Common.AppSettings.Product + " " + Common.AppSettings.Version,
                             "Please select input type : File/Folder.",
-                                PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.Information);
+                                SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
                 }
             }
             catch (Exception ex)
@@ -508,10 +508,10 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 if (!File.Exists(p_strPath))
                 {
-                    PrinoVex.Gadgets.Util.ShowAlert(Common.AppSettings.Company,
+                    SysFramework.Tools.SysUtil.ShowAlert(Common.AppSettings.Company,
                         Common.AppSettings.Product + " " + Common.AppSettings.Version,
                             "Selected file does not exists.",
-                                PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.Information);
+                                SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
                     return;
                 }
             }

@@ -24,7 +24,6 @@ using TORTEZA.FileSystemUIComponent.View;
 using TORTEZA.FileSystemUIComponent.ViewModel;
 using TORTEZA.FileSystemUIComponent.Model;
 using TORTEZA.FileSystemUIComponent.Classes;
-using UIGadgets;
 using TORTEZA.FileSystemItems;
 using TORTEZA.FileSystemUIComponent.Events;
 using TORTEZA.ComponentHelper;

@@ -13,7 +13,6 @@ namespace DevComponents.DotNetBar { internal static class Placeholder { } }
 namespace DevComponents.DotNetBar.Super { internal static class Placeholder { } }
 namespace DevComponents.DotNetBar.SuperGrid.Style { internal static class Placeholder { } }
 namespace CG.Controls.Grid { internal static class Placeholder { } }
-namespace UIGadgets { internal static class Placeholder { } }
 namespace IStorage { internal static class Placeholder { } }
 namespace StorageReader { internal static class Placeholder { } }
 namespace TORTEZA.MailExaminerSystem.Model { internal static class Placeholder { } }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's shared message-box helpers (SysFramework.Tools.SysUtil, PrinoVex.Gadgets.Util)
+// Stand-in for the maker's shared message-box helpers (SysFramework.Tools.SysUtil)
 // and the file-type enum of SysFramework: alerts and the about box are real message boxes.
 using System;
 using System.Windows.Forms;
@@ -108,28 +108,6 @@ namespace SysFramework.Tools
                 case IconType.Error: return MessageBoxIcon.Error;
                 default: return MessageBoxIcon.None;
             }
-        }
-    }
-}
-
-namespace PrinoVex.Gadgets
-{
-    public enum Choice
-    {
-        OK = 1
-    }
-
-    public enum IconType
-    {
-        Information = 1
-    }
-
-    public static class Util
-    {
-        public static DialogResult ShowAlert(string p_strCompany, string p_strProduct, string p_strMessage, Choice p_eChoice, IconType p_eIconType)
-        {
-            return SysFramework.Tools.SysUtil.ShowAlert(p_strCompany, p_strProduct, p_strMessage,
-                SysFramework.Tools.Choice.OK, SysFramework.Tools.IconType.Information);
         }
     }
 }
