@@ -52,7 +52,7 @@ namespace StorageDAL
         #region  Constructor and  Destructor
         private DataAccessLayerClass()
         {
-            // objLock is created here for locking, but none of the code shown takes it.
+            // objLock is created here for locking, but nothing in this class takes it.
             objLock = new object();
             blStoptransaction = false;
             DALInstance = null;
