@@ -546,7 +546,7 @@ namespace StorageDAL
                 //Query for creating SysFolder table in database
                 string strSysFolderTableQuery = GetQueryForCreateSysFolderTable();
                 string strDataRunAttributeTableQuery = GetQueryForCreateDataRunAttributeTable();
-                string strFolderItemTableQuery = GetQueryForUpdateFolderItemCountTable();
+                string strFolderItemTableQuery = GetQueryForCreateFolderItemTable();
                 string strIndexFile = GetQueryForIndexFileTable();
                 if (_sqliteConnectionInstance != null)
                 {
@@ -611,8 +611,8 @@ namespace StorageDAL
         /// <param name="partitionInfo">Instance of PartiitonInfo Class</param>
         private string GetQueryForInsertPartitionInfoTable(PartitionInfo partitionInfo)
         {
-           String str = System.Convert.ToBase64String(partitionInfo.BootSector);
-            string strSQLQuery = "INSERT INTO PartitionInfo VALUES(" + "'" + str + "'," + "" + partitionInfo.BytesPerCluster + "," +
+           String strBootSector = System.Convert.ToBase64String(partitionInfo.BootSector);
+            string strSQLQuery = "INSERT INTO PartitionInfo VALUES(" + "'" + strBootSector + "'," + "" + partitionInfo.BytesPerCluster + "," +
                                  "" + partitionInfo.BytesPerSectors + ",'" + ToSqlLiteral(partitionInfo.DeviceID) + "','" +
                                  ToSqlLiteral(partitionInfo.DeviceMediaType) + "'," + "'" + ToSqlLiteral(partitionInfo.DeviceModel) + "'," +
                                  partitionInfo.DeviceSize + "," + (int)partitionInfo.FileSystemType + "," + partitionInfo.FreeSpace + "," +
@@ -679,28 +679,28 @@ namespace StorageDAL
                 // run gets PreviousIndex -1, and the last run gets NextIndex -1.
                 for (int i = 0,lentgh = objDataRun.Count, Cluterbyte = (int) (currentFile.SizeOnDisk/1024);i < lentgh; i++)
                 {
-                    long nextIndex =-1, presentIndex = -1,previousIndex = -1,BeforeNprevious = - 1;
+                    long currentIndex =-1, firstIndex = -1,previousIndex = -1,nextIndex = - 1;
                     
                     if (i == 0)
-                        presentIndex = objDataRun[i].Index;
+                        firstIndex = objDataRun[i].Index;
                     else
-                        presentIndex = -1;
-                    nextIndex = objDataRun[i].Index;
+                        firstIndex = -1;
+                    currentIndex = objDataRun[i].Index;
                     
                     if(!((i - 1)<0))
                         previousIndex = objDataRun[i - 1].Index;
                     else
                         previousIndex = -1;
                     if (i + 1 < lentgh)
-                        BeforeNprevious = objDataRun[i + 1].Index;
+                        nextIndex = objDataRun[i + 1].Index;
                     else
-                        BeforeNprevious = -1;
+                        nextIndex = -1;
                     
                     // PreviousIndex and NextIndex are written onto the caller's DataRunAttribute
                     // objects before they are queued, so the queued INSERT text carries these
                     // neighbour values.
                     objDataRun[i].PreviousIndex = previousIndex;
-                    objDataRun[i].NextIndex = BeforeNprevious;
+                    objDataRun[i].NextIndex = nextIndex;
 
 
                     // Each data run is queued before the SysFile row, and all of them carry the
@@ -831,7 +831,7 @@ namespace StorageDAL
             return strSQLQuery;
         }
         
-        private string GetQueryForUpdateFolderItemCountTable()
+        private string GetQueryForCreateFolderItemTable()
         {
             string strSQLQuery = null;
             // FolderItem holds only folder numbers queued through InsertIntoFolderItem. It is read
@@ -2094,7 +2094,7 @@ namespace StorageDAL
                 // Assumes the first search folder is a SysFolder. An empty FoldersToSearch list
                 // throws here.
                 SysFolder folder = (SysFolder)p_ObjSearch.FoldersToSearch[0];
-                string strPartitionLabel = folder.FolderID.PartitionID.PartitionIdOrOffset.ToString();
+                string strPartitionOffset = folder.FolderID.PartitionID.PartitionIdOrOffset.ToString();
                 string strColName = getSafeColumnName(p_strColName);
                 string strSortOrder = getSafeSortOrder(strOrder);
 
@@ -2303,7 +2303,7 @@ namespace StorageDAL
                 // Same first-folder access as in the paged search. An empty FoldersToSearch list
                 // throws before any query runs.
                 SysFolder folder = (SysFolder)p_ObjSearch.FoldersToSearch[0];
-                string strPartitionLabel = folder.FolderID.PartitionID.PartitionIdOrOffset.ToString();
+                string strPartitionOffset = folder.FolderID.PartitionID.PartitionIdOrOffset.ToString();
                 if(p_ObjSearch.FilterType == SearchFilterType.FILE_NAME)
                     strQuery = "select count(CompleteId) from SysFile where ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.CREATED)
@@ -2806,9 +2806,9 @@ namespace StorageDAL
         /// To get item count
         /// </summary>
         /// <param name="p_ObjSearch"></param>
-        /// <param name="strPartitionID"></param>
+        /// <param name="p_PartitionID"></param>
         /// <returns></returns>
-        public int getItemCount(SearchReaderParams p_ObjSearch, PartitionId strPartitionID)
+        public int getItemCount(SearchReaderParams p_ObjSearch, PartitionId p_PartitionID)
         {
             int itemCount = 0;
             SQLiteConnection dbconn = null;
@@ -2826,17 +2826,17 @@ namespace StorageDAL
                 string strFolders = getFoldersCommaSeperated(p_ObjSearch.FoldersToSearch);
                 // The partition is matched by its offset, as in the other counts.
                 if(p_ObjSearch.FilterType == SearchFilterType.FILE_NAME)
-                    strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
+                    strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + p_PartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Name LIKE '%' || @TextToSearch || '%'";
                 else if (p_ObjSearch.FilterType == SearchFilterType.CREATED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Created >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + p_PartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Created >= '" +
                                                             p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Created < '" +
                                                             p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.LASTACCESSED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND LastAccess >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + p_PartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND LastAccess >= '" +
                                                             p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND LastAccess < '" +
                                                             p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 else if ( p_ObjSearch.FilterType == SearchFilterType.MODIFIED)
-                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + strPartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Modified >= '" +
+                         strQuery = "select count(CompleteId) from SysFile where  PartitionID='" + p_PartitionID.PartitionIdOrOffset + "' AND  ParentFolderNodeNumber IN ( " + strFolders + " ) AND Modified >= '" +
                                                               p_ObjSearch.From.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Modified < '" +
                                                               p_ObjSearch.To.ToString("yyyy-MM-dd HH:mm:ss") + "' AND Name LIKE '%' || @TextToSearch || '%'";
                 
