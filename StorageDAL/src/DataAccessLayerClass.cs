@@ -846,7 +846,7 @@ namespace StorageDAL
                          "VALUES(" + dataRunAttribute.Index + "," + dataRunAttribute.LogicalVCNOffsetInCluster + "," +
                          dataRunAttribute.VCNOffset + "," + dataRunAttribute.LogicalClusterLength + "," +dataRunAttribute.ClusterLength+ ","+
                          ""+dataRunAttribute.PreviousIndex+ "," +dataRunAttribute.NextIndex+","
-                         + (int) dataRunAttribute.OffsetRealtiveToPreviousOperation +",'"+            
+                         + dataRunAttribute.OffsetRealtiveToPreviousOperation +",'"+            
                          ToSqlLiteral(p_strCompleteId)+"')";
             return strSQLQuery;
         }
