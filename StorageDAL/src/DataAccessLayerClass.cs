@@ -338,8 +338,7 @@ namespace StorageDAL
                         // executed so far are kept and the rest of the batch is skipped.
                         if (blStoptransaction == true)
                             break;
-                        string strQuery = p_objList[j];
-                        dbcmd.CommandText = strQuery;
+                        dbcmd.CommandText = p_objList[j];
                         dbcmd.ExecuteNonQuery();
                     }
                     catch (Exception Ex)
@@ -1272,10 +1271,9 @@ namespace StorageDAL
                 strBld = new StringBuilder("select count(CompleteId) from SysFile where ParentFolderNodeNumber = '" +
                                            p_objFolderID.FolderNodeNumber + "'");
                 command = new SQLiteCommand(strBld.ToString(), dbconn);
-                object strCount = command.ExecuteScalar();
                // ExecuteScalar returns the count as an object. Convert.ToInt32 turns it into an
                // int, giving 0 for a DBNull result.
-               itemCount = Convert.ToInt32(strCount);
+               itemCount = Convert.ToInt32(command.ExecuteScalar());
                 
             }
             catch (Exception ex)
@@ -1318,9 +1316,8 @@ namespace StorageDAL
                                            p_objFolderID.FolderNodeNumber + "' AND PartitionID ='" +
                                            p_objPartitonID.PartitionIdOrOffset+ "'");
                   command = new SQLiteCommand(strBld.ToString(), dbconn);
-                object strCount = command.ExecuteScalar();
                
-                itemCount = Convert.ToInt32(strCount);
+                itemCount = Convert.ToInt32(command.ExecuteScalar());
                 
             }
             catch (Exception ex)
@@ -1711,8 +1708,7 @@ namespace StorageDAL
                 // returned.
                 strSQL = "Select FolderNodeNumber from SysFolder where ParentFolderNodeNumber=FolderNodeNumber";
                 command = new SQLiteCommand(strSQL, dbconn);
-                object strValue = command.ExecuteScalar();
-                lRootFolder = Int64.Parse(strValue.ToString());
+                lRootFolder = Int64.Parse(command.ExecuteScalar().ToString());
             }
             catch (Exception ex)
             {
@@ -2321,10 +2317,9 @@ namespace StorageDAL
                 
                 command = new SQLiteCommand(strQuery, dbconn);
                 command.Parameters.AddWithValue("@TextToSearch", getSearchText(p_ObjSearch));
-                object strCount = command.ExecuteScalar();
                 // Count for the same filters as the paged search, so the two together give the
                 // total used for paging.
-                itemCount = Convert.ToInt32(strCount);
+                itemCount = Convert.ToInt32(command.ExecuteScalar());
             }
             catch (Exception ex)
             {
@@ -2726,9 +2721,7 @@ namespace StorageDAL
                                               strPartition + ")");
                     command = new SQLiteCommand(strBld.ToString(), dbconn);
 
-                    object strCount = command.ExecuteScalar();
-
-                    itemCount = Convert.ToInt32(strCount);
+                    itemCount = Convert.ToInt32(command.ExecuteScalar());
                 }
             }
             catch (Exception ex)
@@ -2785,8 +2778,7 @@ namespace StorageDAL
                 
                 command = new SQLiteCommand(strQuery, dbconn);
                 command.Parameters.AddWithValue("@TextToSearch", getSearchText(p_ObjSearch));
-                object strCount = command.ExecuteScalar();
-                itemCount = Convert.ToInt32(strCount);
+                itemCount = Convert.ToInt32(command.ExecuteScalar());
             }
             catch (Exception ex)
             {
@@ -2842,8 +2834,7 @@ namespace StorageDAL
                 
                 command = new SQLiteCommand(strQuery, dbconn);
                 command.Parameters.AddWithValue("@TextToSearch", getSearchText(p_ObjSearch));
-                object strCount = command.ExecuteScalar();
-                itemCount = Convert.ToInt32(strCount);
+                itemCount = Convert.ToInt32(command.ExecuteScalar());
             }
             catch (Exception ex)
             {
