@@ -1121,7 +1121,7 @@ namespace TORTEZA.FileSystemUIComponent
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal Boolean ProcessPartitions(ref List<String> p_strPath)
+        internal Boolean ProcessPartitions(ref List<String> p_lstPath)
         {
             PartitionInfo[] objArrMultiSessionPartitions = null;
             TORTEZA.StorageReaderManager.StorageReaderManager objReaderManager = null;
@@ -1138,11 +1138,11 @@ namespace TORTEZA.FileSystemUIComponent
             List<string> ToBeRemovedItem = null;
             try
             {
-                if (p_strPath != null)
+                if (p_lstPath != null)
                 {
                     ToBeRemovedItem = new List<String>();
 
-                    foreach (String strPath in p_strPath)
+                    foreach (String strPath in p_lstPath)
                     {
                         try
                         {
@@ -1208,8 +1208,8 @@ namespace TORTEZA.FileSystemUIComponent
                 // the failed ones.
                 foreach (String strPath in ToBeRemovedItem)
                 {
-                    if (p_strPath.Contains(strPath))
-                        p_strPath.Remove(strPath);
+                    if (p_lstPath.Contains(strPath))
+                        p_lstPath.Remove(strPath);
                 }
             }
             catch (Exception objExc)
@@ -1256,7 +1256,7 @@ namespace TORTEZA.FileSystemUIComponent
             FileStream objFStream = null;
 
             Int64 intBuffLen = 0;
-            Int32 iRetLen = 0;
+            Int32 iReadLen = 0;
             FileID[] objArrIDs = null;
             SysFile[] objArrTo = null;
             SysFile objTo = null;
@@ -1264,8 +1264,8 @@ namespace TORTEZA.FileSystemUIComponent
             Int64 intBytesWrote = 0;
             Byte[] btArrBuffer = null;
             String strFileToWrite = null;
-            Int32 iTempBuffLen = 0;
-            Int32 i = 0;
+            Int32 iPercent = 0;
+            Int32 iLastPercent = 0;
             String strFullPath = p_strPath;
             try
             {
@@ -1335,7 +1335,7 @@ namespace TORTEZA.FileSystemUIComponent
 
 
                     //Writing in Kilo bytes. So, (8 * 1024 * 64) = 512 KB.
-                    iRetLen = 8 * 1024 * 64;
+                    iReadLen = 8 * 1024 * 64;
 
                     while (intBytesWrote < objTo.ActualSize)
                     {
@@ -1349,12 +1349,12 @@ namespace TORTEZA.FileSystemUIComponent
                         // The last read is cut to the bytes left, so the reader is never asked for
                         // data past ActualSize. For example, 600,000 bytes leaves 75,712 after the
                         // first 524,288-byte chunk.
-                        if ((objTo.ActualSize - intBytesWrote) < iRetLen)
+                        if ((objTo.ActualSize - intBytesWrote) < iReadLen)
                         {
-                            iRetLen = Convert.ToInt32(objTo.ActualSize - intBytesWrote);
+                            iReadLen = Convert.ToInt32(objTo.ActualSize - intBytesWrote);
                         }
 
-                        intBuffLen = m_StorageReader.Read(objTo.FileID, out btArrBuffer, intBytesWrote, iRetLen);
+                        intBuffLen = m_StorageReader.Read(objTo.FileID, out btArrBuffer, intBytesWrote, iReadLen);
 
                         objFStream.Write(btArrBuffer, 0, btArrBuffer.Length);
 
@@ -1363,12 +1363,12 @@ namespace TORTEZA.FileSystemUIComponent
                         // The percentage is computed in float. For example, 262,144 of 1,048,576
                         // bytes gives 25. Progress is only pushed to the view when the
                         // whole-number value rises, so repeated equal values cause no UI calls.
-                        iTempBuffLen = (Int32)(((float)intBytesWrote / (float)objTo.ActualSize) * 100);
+                        iPercent = (Int32)(((float)intBytesWrote / (float)objTo.ActualSize) * 100);
 
-                        if (iTempBuffLen > i)
+                        if (iPercent > iLastPercent)
                         {
-                            objFileSystemCompPresenter.ShowFileProgress(iTempBuffLen);
-                            i = iTempBuffLen;
+                            objFileSystemCompPresenter.ShowFileProgress(iPercent);
+                            iLastPercent = iPercent;
                         }
                     }
 
@@ -1461,7 +1461,7 @@ namespace TORTEZA.FileSystemUIComponent
             FileStream objFStream = null;
 
             Int64 intBuffLen = 0;
-            Int32 iRetLen = 0;
+            Int32 iReadLen = 0;
             FileID[] objArrIDs = null;
             SysFile[] objArrTo = null;
             SysFile objTo = null;
@@ -1469,8 +1469,8 @@ namespace TORTEZA.FileSystemUIComponent
             Int64 intBytesWrote = 0;
             Byte[] btArrBuffer = null;
             String strFileToWrite = null;
-            Int32 iTempBuffLen = 0;
-            Int32 i = 0;
+            Int32 iPercent = 0;
+            Int32 iLastPercent = 0;
 
             String strFullPath = p_strPath;
             
@@ -1549,7 +1549,7 @@ namespace TORTEZA.FileSystemUIComponent
                     objFStream = new FileStream(p_strPath, FileMode.Append, FileAccess.Write);
 
                     //Writing in Kilo bytes. So, (8 * 1024 * 64) = 512 KB.
-                    iRetLen = 8 * 1024 * 64;
+                    iReadLen = 8 * 1024 * 64;
 
                     while (intBytesWrote < objTo.ActualSize)
                     {
@@ -1561,13 +1561,13 @@ namespace TORTEZA.FileSystemUIComponent
 
 
                         // The cast is safe for this comparison, because the difference is below
-                        // iRetLen, which is an Int32.
-                        if ((objTo.ActualSize - intBytesWrote) < iRetLen)
+                        // iReadLen, which is an Int32.
+                        if ((objTo.ActualSize - intBytesWrote) < iReadLen)
                         {
-                            iRetLen = Convert.ToInt32(objTo.ActualSize - intBytesWrote);
+                            iReadLen = Convert.ToInt32(objTo.ActualSize - intBytesWrote);
                         }
 
-                        intBuffLen = ((PrinoVex.Storage.StorageReader)m_StorageReader).Read(objTo.FileID, out btArrBuffer, intBytesWrote, iRetLen, objTo.FolderPath);
+                        intBuffLen = ((PrinoVex.Storage.StorageReader)m_StorageReader).Read(objTo.FileID, out btArrBuffer, intBytesWrote, iReadLen, objTo.FolderPath);
 
                         // A return of -1 from this reader overload stops the copy. The bytes
                         // already written stay in the file, and the method still reports success.
@@ -1581,14 +1581,14 @@ namespace TORTEZA.FileSystemUIComponent
                         intBytesWrote += intBuffLen;
 
                         // Whole-number percent of bytes copied. The view is refreshed only when
-                        // this rises above the last value shown in i, which limits calls to at
+                        // this rises above the last value shown, which limits calls to at
                         // most 100 per file.
-                        iTempBuffLen = (Int32)(((float)intBytesWrote / (float)objTo.ActualSize) * 100);
+                        iPercent = (Int32)(((float)intBytesWrote / (float)objTo.ActualSize) * 100);
 
-                        if (iTempBuffLen > i)
+                        if (iPercent > iLastPercent)
                         {
-                            objFileSystemCompPresenter.ShowFileProgress(iTempBuffLen);
-                            i = iTempBuffLen;
+                            objFileSystemCompPresenter.ShowFileProgress(iPercent);
+                            iLastPercent = iPercent;
                         }
                     }
 
@@ -1670,7 +1670,7 @@ namespace TORTEZA.FileSystemUIComponent
             FileStream objFStream = null;
 
             Int64 intBuffLen = 0;
-            Int32 iRetLen = 0;
+            Int32 iReadLen = 0;
             FileID[] objArrIDs = null;
             SysFile[] objArrTo = null;
             SysFile objTo = null;
@@ -1678,8 +1678,8 @@ namespace TORTEZA.FileSystemUIComponent
             Int64 intBytesWrote = 0;
             Byte[] btArrBuffer = null;
             String strFileToWrite = null;
-            Int32 iTempBuffLen = 0;
-            Int32 i = 0;
+            Int32 iPercent = 0;
+            Int32 iLastPercent = 0;
             String strFullPath = p_strPath;
             try
             {
@@ -1747,7 +1747,7 @@ namespace TORTEZA.FileSystemUIComponent
 
 
                     //Writing in Kilo bytes. So, (8 * 1024 * 64) = 512 KB.
-                    iRetLen = 8 * 1024 * 64;
+                    iReadLen = 8 * 1024 * 64;
 
                     while (intBytesWrote < objTo.ActualSize)
                     {
@@ -1757,12 +1757,12 @@ namespace TORTEZA.FileSystemUIComponent
                         }
                         // The final chunk is trimmed to the bytes remaining, so the loop ends
                         // exactly at ActualSize when every read returns the full amount requested.
-                        if ((objTo.ActualSize - intBytesWrote) < iRetLen)
+                        if ((objTo.ActualSize - intBytesWrote) < iReadLen)
                         {
-                            iRetLen = Convert.ToInt32(objTo.ActualSize - intBytesWrote);
+                            iReadLen = Convert.ToInt32(objTo.ActualSize - intBytesWrote);
                         }
 
-                        intBuffLen = ((PrinoVex.Storage.StorageReader)m_StorageReader).Read(objTo.FileID, out btArrBuffer, intBytesWrote, iRetLen, objTo.FolderPath);
+                        intBuffLen = ((PrinoVex.Storage.StorageReader)m_StorageReader).Read(objTo.FileID, out btArrBuffer, intBytesWrote, iReadLen, objTo.FolderPath);
 
                         // A return of -1 from this reader overload stops the copy, as in
                         // SaveFile(String, SysFile).
@@ -1777,12 +1777,12 @@ namespace TORTEZA.FileSystemUIComponent
 
                         // Percent done, truncated to an integer. For example, 700,000 of 1,000,000
                         // bytes gives 70. It is pushed only when it grows.
-                        iTempBuffLen = (Int32)(((float)intBytesWrote / (float)objTo.ActualSize) * 100);
+                        iPercent = (Int32)(((float)intBytesWrote / (float)objTo.ActualSize) * 100);
 
-                        if (iTempBuffLen > i)
+                        if (iPercent > iLastPercent)
                         {
-                            objFileSystemCompPresenter.ShowFileProgress(iTempBuffLen);
-                            i = iTempBuffLen;
+                            objFileSystemCompPresenter.ShowFileProgress(iPercent);
+                            iLastPercent = iPercent;
                         }
                     }
 
@@ -1910,22 +1910,22 @@ namespace TORTEZA.FileSystemUIComponent
 
                 if ((FolderPaths != null) && (FolderPaths.Length != 0))
                 {
-                    String strRemoveInvalidCharsFromFileName;
+                    String strSafeFolderName;
 
-                    foreach (String FolderPath in FolderPaths)
+                    foreach (String strFolderName in FolderPaths)
                     {
-                        if (FolderPath.Equals(""))
+                        if (strFolderName.Equals(""))
                         {
                             continue;
                         }
 
-                        if (!String.IsNullOrEmpty(FolderPath))
+                        if (!String.IsNullOrEmpty(strFolderName))
                         {
-                            strRemoveInvalidCharsFromFileName = RemoveInvalidCharsFromFileName(FolderPath);
-                            if (!Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar + strRemoveInvalidCharsFromFileName)
+                            strSafeFolderName = RemoveInvalidCharsFromFileName(strFolderName);
+                            if (!Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar + strSafeFolderName)
                                 .StartsWith(Path.GetFullPath(strDestPath + Path.DirectorySeparatorChar), StringComparison.Ordinal))
                                 continue;
-                            strDestPath = (strDestPath + Path.DirectorySeparatorChar + strRemoveInvalidCharsFromFileName);
+                            strDestPath = (strDestPath + Path.DirectorySeparatorChar + strSafeFolderName);
                         }
 
                         if (!Directory.Exists(strDestPath))
