@@ -1059,11 +1059,7 @@ namespace TORTEZA.FileSystemUIComponent
                 //Procced with Scanning
                 if (lstPath != null && lstPath.Count > 0)
                 {
-                    Boolean blScanOutCome;
-
-                    blScanOutCome = ProcessPartitions(ref lstPath);
-
-                    if (blScanOutCome)
+                    if (ProcessPartitions(ref lstPath))
                     {
                         if (!Common.AppSettings.IsViewerVHDX)
                             if (f_objAddFileSystemViewPresenter != null)
@@ -1864,9 +1860,7 @@ namespace TORTEZA.FileSystemUIComponent
             // error is logged.
             try
             {
-                char[] arrInvalidPath = Path.GetInvalidPathChars();
-
-                foreach (char c in arrInvalidPath)
+                foreach (char c in Path.GetInvalidPathChars())
                 {
                     p_inputStr = p_inputStr.Replace(c, '_');
                 }
