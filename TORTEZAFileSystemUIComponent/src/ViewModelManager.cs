@@ -289,7 +289,7 @@ namespace TORTEZA.FileSystemUIComponent
                         // Each Filters element must carry a Text attribute. If one is missing, the
                         // NullReferenceException is logged and null is returned for the whole
                         // list.
-                        lstScanFilters.Add(objNode.Attributes["Text"].Value.ToString());
+                        lstScanFilters.Add(objNode.Attributes["Text"].Value);
                     }
                 }
             }
