@@ -359,14 +359,14 @@ namespace TORTEZA.FileSystemUIComponent
         /// <summary>
         /// Lists the folder whose node number is given, in the Explore or the Search list.
         /// </summary>
-        internal void GetFSList(string p_strPartition, string p_FileId, ref ProcessAdapter p_objProcess, ReadFilesMode p_ReadFilesMode)
+        internal void GetFSList(string p_strPartition, string p_strFolderNodeNumber, ref ProcessAdapter p_objProcess, ReadFilesMode p_ReadFilesMode)
         {
-            GetFSList(p_strPartition, p_FileId, ref p_objProcess, p_ReadFilesMode, true, false);
+            GetFSList(p_strPartition, p_strFolderNodeNumber, ref p_objProcess, p_ReadFilesMode, true, false);
         }
 
-        internal void GetFSList(string p_strPartition, string p_FileId, ref ProcessAdapter p_objProcess, ReadFilesMode p_ReadFilesMode, bool p_blIsExplore, bool p_blFlag)
+        internal void GetFSList(string p_strPartition, string p_strFolderNodeNumber, ref ProcessAdapter p_objProcess, ReadFilesMode p_ReadFilesMode, bool p_blIsExplore, bool p_blFlag)
         {
-            FolderID objFolderID = new FolderID(m_strCurrentReaderID, p_strPartition, p_FileId);
+            FolderID objFolderID = new FolderID(m_strCurrentReaderID, p_strPartition, p_strFolderNodeNumber);
             OnForm(delegate
             {
                 if (p_blIsExplore)
