@@ -454,8 +454,8 @@ namespace TORTEZA.FileSystemUIComponent
 
             // This is the first image added, so it sits at index 0 of m_imgList, and any node or
             // item that uses index 0 gets it.
-            Icon imgDummy2 = GetFileIcon("hi", true);
-            m_imgList.Images.Add(imgDummy2);
+            Icon imgFolderIcon = GetFileIcon("hi", true);
+            m_imgList.Images.Add(imgFolderIcon);
 
             // Initialize the list of folder in which the highlighted program
             // files are present
