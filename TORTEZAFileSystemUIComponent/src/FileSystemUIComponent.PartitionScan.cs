@@ -632,24 +632,24 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 dtChild = this.m_objHelper.m_ObjManager.getAllChildFolderItem(p_lngFolderId, p_currentPartitionID, p_ScanType).Tables[0];
                 // A null result throws here and is only logged, so no nodes are added.
-                foreach (DataRow sd in dtChild.Rows)
+                foreach (DataRow drFolder in dtChild.Rows)
                 {
                     SysFolder objsysFolder = new SysFolder();
-                    objsysFolder.Attributes = (int)sd[0];
-                    objsysFolder.Created = (DateTime)sd[1];
-                    objsysFolder.Deleted = (bool)sd[2];
+                    objsysFolder.Attributes = (int)drFolder[0];
+                    objsysFolder.Created = (DateTime)drFolder[1];
+                    objsysFolder.Deleted = (bool)drFolder[2];
                     // Row columns are read by position, from 0 to 4 and then 7 to 12. A change in
                     // the query's column order breaks these casts, and the first failure stops the
                     // loop, leaving the folders already added.
-                    FolderID objFolderID = new FolderID(p_currentPartitionID.ReaderId, p_currentPartitionID.PartitionIdOrOffset.ToString(), sd[3].ToString());
-                    objsysFolder.ParentFolderID = (long)sd[4];
+                    FolderID objFolderID = new FolderID(p_currentPartitionID.ReaderId, p_currentPartitionID.PartitionIdOrOffset.ToString(), drFolder[3].ToString());
+                    objsysFolder.ParentFolderID = (long)drFolder[4];
                     objsysFolder.FolderID = objFolderID;
-                    objsysFolder.FolderPath = (string)sd[7];
-                    objsysFolder.LastAccess = (DateTime)sd[8];
-                    objsysFolder.Modified = (DateTime)sd[9];
-                    objsysFolder.Name = (string)sd[10];
-                    objsysFolder.ShortName = (string)sd[11];
-                    objsysFolder.ContainItems = (bool)sd[12];
+                    objsysFolder.FolderPath = (string)drFolder[7];
+                    objsysFolder.LastAccess = (DateTime)drFolder[8];
+                    objsysFolder.Modified = (DateTime)drFolder[9];
+                    objsysFolder.Name = (string)drFolder[10];
+                    objsysFolder.ShortName = (string)drFolder[11];
+                    objsysFolder.ContainItems = (bool)drFolder[12];
                     AddFolderToTreeView(objsysFolder);
                 }
             }
@@ -708,16 +708,16 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         private List<long> getAllValueinList(DataTable dt_Table)
         {
-            List<long> lstStr = new List<long>();
+            List<long> lstFolderIds = new List<long>();
             try
             {
-                foreach (DataRow sr in dt_Table.Rows)
-                    lstStr.Add((long)sr[0]);
+                foreach (DataRow drFolder in dt_Table.Rows)
+                    lstFolderIds.Add((long)drFolder[0]);
             }
             catch (Exception)
             {
             }
-            return lstStr;
+            return lstFolderIds;
         }
 
 
