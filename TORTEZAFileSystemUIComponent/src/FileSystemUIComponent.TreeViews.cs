@@ -30,12 +30,12 @@ namespace TORTEZA.FileSystemUIComponent
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeTreeView()
         {
-            ImageList m_imglist = null;
+            ImageList imgListSource = null;
             try
             {
-                m_imglist = new ImageList();
-                m_imglist.Images.Add(IconKeys.FolderIcon, Resources.folder16);
-                m_imglist.Images.Add(IconKeys.PartitionIcon, Resources.Drive);
+                imgListSource = new ImageList();
+                imgListSource.Images.Add(IconKeys.FolderIcon, Resources.folder16);
+                imgListSource.Images.Add(IconKeys.PartitionIcon, Resources.Drive);
                 // Each 16-pixel icon is drawn 6 pixels in from the left on a 22x16 canvas. This
                 // leaves a gap between the node's check box and its icon.
                 Point point = new Point(6, 0);
@@ -46,14 +46,14 @@ namespace TORTEZA.FileSystemUIComponent
                 sysTreeViewSearch.ImageList.ImageSize = size;
                 // The keys are kept when copying, so nodes can still pick icons by IconKeys names.
                 // The same bitmap object is added to both trees' lists.
-                foreach (string m_imgkey in m_imglist.Images.Keys)
+                foreach (string strImgKey in imgListSource.Images.Keys)
                 {
-                    Bitmap m_imgico = new Bitmap(size.Width, size.Height);
-                    Graphics gp = Graphics.FromImage(m_imgico);
-                    gp.DrawImage(m_imglist.Images[m_imgkey], point);
+                    Bitmap bmpPaddedIcon = new Bitmap(size.Width, size.Height);
+                    Graphics gp = Graphics.FromImage(bmpPaddedIcon);
+                    gp.DrawImage(imgListSource.Images[strImgKey], point);
                     gp.Dispose();
-                    sysTreeViewExplore.ImageList.Images.Add(m_imgkey, m_imgico);
-                    sysTreeViewSearch.ImageList.Images.Add(m_imgkey, m_imgico);
+                    sysTreeViewExplore.ImageList.Images.Add(strImgKey, bmpPaddedIcon);
+                    sysTreeViewSearch.ImageList.Images.Add(strImgKey, bmpPaddedIcon);
                 }
             }
             catch (Exception e)
@@ -488,7 +488,7 @@ namespace TORTEZA.FileSystemUIComponent
             // and then removes it, so the folder's PathSequence is empty afterwards and a second
             // call for the same folder adds nothing.
             TreeNodeCollection nodes = currentTreeView.Nodes;
-            Dictionary<long, string> dictDictionary = currentSysFolder.PathSequence;
+            Dictionary<long, string> dictPathSequence = currentSysFolder.PathSequence;
 
             // The last entry is treated as the outermost folder, so the tree is built from the top
             // down. When one entry is left, that entry is the folder itself.
@@ -546,7 +546,7 @@ namespace TORTEZA.FileSystemUIComponent
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private TreeNode GetNode(TreeNodeCollection collection, string directoryName, long folderNodeNumber)
         {
-            TreeNode lastNode = null;
+            TreeNode matchNode = null;
 
             foreach (TreeNode currentNode in collection)
             {
@@ -558,21 +558,21 @@ namespace TORTEZA.FileSystemUIComponent
                     {
                         if ((currentNode.Tag as FolderID).FolderNodeNumber == folderNodeNumber)
                         {
-                            lastNode = currentNode;
+                            matchNode = currentNode;
                             break;
                         }
                     }
                 }
             }
 
-            return lastNode;
+            return matchNode;
         }
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void UpdateTreeNodes()
         {
-            TreeNode[] moduleCollection = null;
+            TreeNode[] foundNodes = null;
             try
             {
                 #region Add RootNode - m_objRootNodeExplorer && m_objRootNodesearch
@@ -589,19 +589,19 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     // The search is by node Name, which for folders is the node number: "5" is
                     // tried first and then "0". The result here is not used to expand anything.
-                    moduleCollection = sysTreeViewExplore.Nodes.Find("5", true);
-                    if (moduleCollection.Length == 0) moduleCollection = sysTreeViewExplore.Nodes.Find("0", true);
+                    foundNodes = sysTreeViewExplore.Nodes.Find("5", true);
+                    if (foundNodes.Length == 0) foundNodes = sysTreeViewExplore.Nodes.Find("0", true);
                 }
                 catch (Exception) { }
 
-                moduleCollection = null;
+                foundNodes = null;
                 try
                 {
-                    moduleCollection = sysTreeViewSearch.Nodes.Find("5", true);
-                    if (moduleCollection.Length == 0) moduleCollection = sysTreeViewSearch.Nodes.Find("0", true);
+                    foundNodes = sysTreeViewSearch.Nodes.Find("5", true);
+                    if (foundNodes.Length == 0) foundNodes = sysTreeViewSearch.Nodes.Find("0", true);
                     // When neither name is found the array is empty and indexing it throws. The
                     // empty catch swallows that, and the search tree is simply left collapsed.
-                    moduleCollection[0].Expand();
+                    foundNodes[0].Expand();
                 }
                 catch (Exception) { }
                 #endregion
@@ -695,11 +695,11 @@ namespace TORTEZA.FileSystemUIComponent
                 // thread that owns the tree view.
                 if (p_objTreeView.InvokeRequired)
                 {
-                    MethodInvoker d = delegate
+                    MethodInvoker addToParent = delegate
                     {
                         f_objParent.Nodes.Add(f_objNodeToAdd);
                     };
-                    p_objTreeView.Invoke(d);
+                    p_objTreeView.Invoke(addToParent);
                 }
                 else
                 {
@@ -791,7 +791,7 @@ namespace TORTEZA.FileSystemUIComponent
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddPartitions(PartitionInfo p_objPartition, ref SysTreeView p_objTreeView)
         {
-            TreeNode m_objNodeExplorer = null;
+            TreeNode objPartitionNode = null;
             TagProperies objTagTreeNode = null;
             try
             {
@@ -804,20 +804,20 @@ namespace TORTEZA.FileSystemUIComponent
                 try
                 {
                     //Adding One Paritions to the Selected Partitions
-                    m_objNodeExplorer = new TreeNode(p_objPartition.PartitionLabel);
-                    m_objNodeExplorer.Name = p_objPartition.PartitionLabel;
+                    objPartitionNode = new TreeNode(p_objPartition.PartitionLabel);
+                    objPartitionNode.Name = p_objPartition.PartitionLabel;
 
                     #region section to add tag for treeview
                     objTagTreeNode = new TagProperies();
                     // This overload tags the node with the PartitionID, while the array overload
                     // tags it with the whole PartitionInfo.
                     objTagTreeNode.objTag = p_objPartition.PartitionID;
-                    m_objNodeExplorer.Tag = objTagTreeNode;
+                    objPartitionNode.Tag = objTagTreeNode;
                     #endregion
 
-                    m_objNodeExplorer.ImageKey = IconKeys.PartitionIcon;
+                    objPartitionNode.ImageKey = IconKeys.PartitionIcon;
 
-                    objDevice.Nodes.Add(m_objNodeExplorer);
+                    objDevice.Nodes.Add(objPartitionNode);
                 }
                 catch (Exception expPartition)
                 {
@@ -844,7 +844,7 @@ namespace TORTEZA.FileSystemUIComponent
         {
             // The same device rule applies here.
             TreeNode objDevice = p_objTreeView == sysTreeViewExplore ? m_objRootNodeExplorer : m_objRootNodesearch;
-            TreeNode m_objNodeExplorer = null;
+            TreeNode objPartitionNode = null;
             TagProperies objTagTreeNode = null;
 
             try
@@ -858,18 +858,18 @@ namespace TORTEZA.FileSystemUIComponent
                     try
                     {
                         //Adding Paritions to the Selected Partitions
-                        m_objNodeExplorer = new TreeNode(partition.PartitionLabel);
-                        m_objNodeExplorer.Name = partition.PartitionLabel;
+                        objPartitionNode = new TreeNode(partition.PartitionLabel);
+                        objPartitionNode.Name = partition.PartitionLabel;
 
                         #region section to add tag for treeview
                         objTagTreeNode = new TagProperies();
                         objTagTreeNode.objTag = partition;
-                        m_objNodeExplorer.Tag = objTagTreeNode;
+                        objPartitionNode.Tag = objTagTreeNode;
                         #endregion
 
-                        m_objNodeExplorer.ImageKey = IconKeys.PartitionIcon;
+                        objPartitionNode.ImageKey = IconKeys.PartitionIcon;
 
-                        objDevice.Nodes.Add(m_objNodeExplorer);
+                        objDevice.Nodes.Add(objPartitionNode);
                     }
                     catch (Exception expPartition)
                     {
