@@ -625,16 +625,16 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ArrayList GetSelectedFileIds()
         {
-            ArrayList objSelFolderList = null;
+            ArrayList objSelFileList = null;
             try
             {
                 switch (exNavigationBar.SelectedPanel.Name)
                 {
                     case "exNavigationPanelExplore":
-                        objSelFolderList = m_objExploreUsrCntrl.getSelectedIds();
+                        objSelFileList = m_objExploreUsrCntrl.getSelectedIds();
                         break;
                     case "exNavigationPanelSearch":
-                        objSelFolderList = m_objSrchUsrCntrl.getSelectedIds();
+                        objSelFileList = m_objSrchUsrCntrl.getSelectedIds();
                         break;
                     default:
                         break;
@@ -645,7 +645,7 @@ namespace TORTEZA.FileSystemUIComponent
                 Common.LogFile.Error(err.Message);
                 Common.LogFile.Error(err.StackTrace);
             }
-            return objSelFolderList;
+            return objSelFileList;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]        
@@ -795,10 +795,10 @@ namespace TORTEZA.FileSystemUIComponent
                     System.Drawing.Font CThemeFont = new Font(Frmly, 11f, FontStyle.Bold, GraphicsUnit.Pixel);
                     objParentTreeNode[0].NodeFont = CThemeFont;
 
-                    TreeNode[] objParentTreeNode1 = m_objRootNodesearch.Nodes.Find(p_objFile.FileID.ParentFolderID.FolderNodeNumber.ToString(), true);
+                    TreeNode[] objSearchParentTreeNode = m_objRootNodesearch.Nodes.Find(p_objFile.FileID.ParentFolderID.FolderNodeNumber.ToString(), true);
                     Frmly = new FontFamily("Segoe UI");
                     CThemeFont = new Font(Frmly, 11f, FontStyle.Bold, GraphicsUnit.Pixel);
-                    objParentTreeNode1[0].NodeFont = CThemeFont;
+                    objSearchParentTreeNode[0].NodeFont = CThemeFont;
                     this.m_lstOfFolders.Add(p_objFile.FileID.ParentFolderID.FolderNodeNumber);
                 }
                 // The count is raised only when the folder update succeeds, because an exception
