@@ -464,7 +464,7 @@ namespace TORTEZA.FileSystemUIComponent
                 m_strExportReportPath = "Reports\\" + p_PartInfo.Offset.ToString() + "_Scan Report_FailedItems.csv";
                 // The scan worker must start before the progress dialog opens, because ShowDialog
                 // blocks here until the dialog is closed by RunWorkerCompleted.
-                backgroundWorkerScan.RunWorkerAsync((object)p_PartInfo);
+                backgroundWorkerScan.RunWorkerAsync(p_PartInfo);
                 PartitionScanOnDemmand(p_PartInfo);
             }
             catch (Exception ex)
@@ -550,7 +550,7 @@ namespace TORTEZA.FileSystemUIComponent
                     backgroundWorkerScan.CancelAsync();
                 }
                 m_strExportReportPath = "Reports\\" + p_PartInfo.Offset.ToString() + "_Scan Report_FailedItems.csv";
-                backgroundWorkerScan.RunWorkerAsync((object)p_PartInfo);
+                backgroundWorkerScan.RunWorkerAsync(p_PartInfo);
                 PartitionScanOnDemmand(p_PartInfo);
             }
             catch (Exception ex)
