@@ -690,13 +690,13 @@ namespace TORTEZA.FileSystemUIComponent
                 // 0x100 asks for the icon handle, 0x10 takes the attributes passed in rather than
                 // reading the file, and 0x1 selects the small icon. Because the file is not read,
                 // the name need not exist on disk.
-                uint flags = 0x00000100   // Get icon
-                            | 0x00000010  // Use the passed file attributes
-                            | 0x1;        // Small icon
+                uint flags = SHGFI_ICON   // Get icon
+                            | SHGFI_USEFILEATTRIBUTES  // Use the passed file attributes
+                            | SHGFI_SMALLICON;        // Small icon
                 if (isFolder)
                 {
                     // 0x2 asks for the open-folder form of the icon.
-                    flags = flags | 0x000000002;	// Open icon
+                    flags = flags | SHGFI_OPENICON;	// Open icon
                     SHGetFileInfo(name, FILE_ATTRIBUTE_DIRECTORY, ref shFileInfo, (uint)Marshal.SizeOf(shFileInfo), flags);
                 }
                 else
