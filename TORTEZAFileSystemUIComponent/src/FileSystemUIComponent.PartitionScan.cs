@@ -732,8 +732,7 @@ namespace TORTEZA.FileSystemUIComponent
             try
             {
 
-                // The dialog is disabled before it is closed so that its progress counter stops,
-                // as the existing note says.
+                // The dialog is disabled before it is closed so that its progress counter stops.
                 this.m_objScanningProgress.Enabled = false;// sysprogressbar counting is enabled still after progress exits
                 this.m_objScanningProgress.Close();
                 this.m_objScanningProgress.Dispose();
