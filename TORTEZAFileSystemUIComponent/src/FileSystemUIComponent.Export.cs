@@ -624,16 +624,16 @@ namespace TORTEZA.FileSystemUIComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ArrayList GetSelectedFileIds()
         {
-            ArrayList objSelFolderList = null;
+            ArrayList objSelFileList = null;
             try
             {
                 switch (exNavigationBar.SelectedPanel.Name)
                 {
                     case "exNavigationPanelExplore":
-                        objSelFolderList = m_objExploreUsrCntrl.getSelectedIds();
+                        objSelFileList = m_objExploreUsrCntrl.getSelectedIds();
                         break;
                     case "exNavigationPanelSearch":
-                        objSelFolderList = m_objSrchUsrCntrl.getSelectedIds();
+                        objSelFileList = m_objSrchUsrCntrl.getSelectedIds();
                         break;
                     default:
                         break;
@@ -644,7 +644,7 @@ namespace TORTEZA.FileSystemUIComponent
                 Common.LogFile.Error(err.Message);
                 Common.LogFile.Error(err.StackTrace);
             }
-            return objSelFolderList;
+            return objSelFileList;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]        
@@ -689,13 +689,13 @@ namespace TORTEZA.FileSystemUIComponent
                 // 0x100 asks for the icon handle, 0x10 takes the attributes passed in rather than
                 // reading the file, and 0x1 selects the small icon. Because the file is not read,
                 // the name need not exist on disk.
-                uint flags = 0x00000100   // Get icon
-                            | 0x00000010  // Use the passed file attributes
-                            | 0x1;        // Small icon
+                uint flags = SHGFI_ICON   // Get icon
+                            | SHGFI_USEFILEATTRIBUTES  // Use the passed file attributes
+                            | SHGFI_SMALLICON;        // Small icon
                 if (isFolder)
                 {
                     // 0x2 asks for the open-folder form of the icon.
-                    flags = flags | 0x000000002;	// Open icon
+                    flags = flags | SHGFI_OPENICON;	// Open icon
                     SHGetFileInfo(name, FILE_ATTRIBUTE_DIRECTORY, ref shFileInfo, (uint)Marshal.SizeOf(shFileInfo), flags);
                 }
                 else
@@ -794,10 +794,10 @@ namespace TORTEZA.FileSystemUIComponent
                     System.Drawing.Font CThemeFont = new Font(Frmly, 11f, FontStyle.Bold, GraphicsUnit.Pixel);
                     objParentTreeNode[0].NodeFont = CThemeFont;
 
-                    TreeNode[] objParentTreeNode1 = m_objRootNodesearch.Nodes.Find(p_objFile.FileID.ParentFolderID.FolderNodeNumber.ToString(), true);
+                    TreeNode[] objSearchParentTreeNode = m_objRootNodesearch.Nodes.Find(p_objFile.FileID.ParentFolderID.FolderNodeNumber.ToString(), true);
                     Frmly = new FontFamily("Segoe UI");
                     CThemeFont = new Font(Frmly, 11f, FontStyle.Bold, GraphicsUnit.Pixel);
-                    objParentTreeNode1[0].NodeFont = CThemeFont;
+                    objSearchParentTreeNode[0].NodeFont = CThemeFont;
                     this.m_lstOfFolders.Add(p_objFile.FileID.ParentFolderID.FolderNodeNumber);
                 }
                 // The count is raised only when the folder update succeeds, because an exception
