@@ -995,8 +995,7 @@ namespace TORTEZA.FileSystemUIComponent
                 else
                 {
                     SolidBrush blueBrush = new SolidBrush(e.Node.TreeView.ForeColor);
-                    string test2 = e.Node.Text;
-                    e.Graphics.DrawString(test2,
+                    e.Graphics.DrawString(e.Node.Text,
     e.Node.TreeView.Font, blueBrush, e.Node.Bounds.X, e.Node.Bounds.Top);
                     blueBrush.Dispose();
                 }

@@ -483,8 +483,7 @@ namespace TORTEZA.FileSystemUIComponent
                 MyToolStripMenuItemNV.Click += new System.EventHandler(f_ToolStrpMnuItmCollapse_Click);
                 MyContextMenuStrip.Items.Add(MyToolStripMenuItemNV);
 
-                Point p1 = new Point(MousePosition.X, MousePosition.Y);
-                MyContextMenuStrip.Show(p1.X, p1.Y);
+                MyContextMenuStrip.Show(MousePosition.X, MousePosition.Y);
             }
         }
 
