@@ -251,8 +251,8 @@ namespace TORTEZA.FileSystemUIComponent
                 strTempFolder = Path.Combine(strTempFolder, "TempFolder");
                 // The Uri round-trip turns the combined path into a local file-system path. With
                 // Location this is already a local path.
-                Uri p = new Uri(strTempFolder);
-                strTempFolder = p.LocalPath;
+                Uri folderUri = new Uri(strTempFolder);
+                strTempFolder = folderUri.LocalPath;
                 if (!Directory.Exists(strTempFolder))
                     Directory.CreateDirectory(strTempFolder);
 
@@ -277,8 +277,8 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 string strTempFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
                 strTempFolder = Path.Combine(strTempFolder, "Previews");
-                Uri p = new Uri(strTempFolder);
-                strTempFolder = p.LocalPath;
+                Uri folderUri = new Uri(strTempFolder);
+                strTempFolder = folderUri.LocalPath;
                 if (!Directory.Exists(strTempFolder))
                     Directory.CreateDirectory(strTempFolder);
                 // The partial overload uses the "Previews" folder and, unlike the full one, passes
@@ -520,9 +520,9 @@ namespace TORTEZA.FileSystemUIComponent
 
                 DeleteFolderItems(strTmp);
 
-                string drive = Assembly.GetExecutingAssembly().Location;
-                drive = drive.Substring(0, drive.LastIndexOf(Path.DirectorySeparatorChar));
-                strTmp = drive + Path.DirectorySeparatorChar + "TempFolder";
+                string strAssemblyFolder = Assembly.GetExecutingAssembly().Location;
+                strAssemblyFolder = strAssemblyFolder.Substring(0, strAssemblyFolder.LastIndexOf(Path.DirectorySeparatorChar));
+                strTmp = strAssemblyFolder + Path.DirectorySeparatorChar + "TempFolder";
                 DeleteFolderItems(strTmp);
                 
             }
@@ -540,8 +540,8 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // The Uri step accepts both file URIs and plain paths. It throws for a relative
                 // path, and the outer catch logs that.
-                Uri p = new Uri(f_strTmp);
-                f_strTmp = p.LocalPath;
+                Uri folderUri = new Uri(f_strTmp);
+                f_strTmp = folderUri.LocalPath;
                 if (Directory.Exists(f_strTmp))
                 {
                     string[] strDirs = Directory.GetDirectories(f_strTmp);
@@ -551,12 +551,12 @@ namespace TORTEZA.FileSystemUIComponent
                         // Each subfolder and file is deleted on its own. A locked item, such as a
                         // preview still open elsewhere, is skipped silently and does not stop the
                         // rest. The folder itself is kept.
-                        foreach (string s in strDirs)
+                        foreach (string strDir in strDirs)
                         {
                             try
                             {
 
-                                Directory.Delete(s, true);
+                                Directory.Delete(strDir, true);
                             }
                             catch
                             {
@@ -568,11 +568,11 @@ namespace TORTEZA.FileSystemUIComponent
 
                     if (strFiles != null)
                     {
-                        foreach (string s in strFiles)
+                        foreach (string strFile in strFiles)
                         {
                             try
                             {
-                                File.Delete(s);
+                                File.Delete(strFile);
                             }
                             catch
                             {
@@ -639,8 +639,8 @@ namespace TORTEZA.FileSystemUIComponent
                     // Every process whose name is the configured ExeName is killed. If the
                     // setting is empty or null, no process has that name, so none is ended.
                     string strProcessName = Classes.Settings.GetSettingValue("ExeName");
-                    System.Diagnostics.Process[] p = System.Diagnostics.Process.GetProcesses();
-                    foreach (System.Diagnostics.Process proc in p)
+                    System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
+                    foreach (System.Diagnostics.Process proc in processes)
                     {
                         if (proc.ProcessName.Equals(strProcessName))
                         {
@@ -664,16 +664,16 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // This runs on the UI thread once BeforeExpand has returned, so node collections,
                 // labels and controls are changed on the thread that owns them.
-                TreeNode tnExplore = e.Node;
+                TreeNode tnSearch = e.Node;
                 //Only expand next-level if this node is not an empty place-holder node
-                if (tnExplore.Nodes.Count == 0)
+                if (tnSearch.Nodes.Count == 0)
                 {
                     return;
                 }
-                else if (tnExplore.Nodes[0].Name == "NA")
+                else if (tnSearch.Nodes[0].Name == "NA")
                 {
                     //Clear the place-holder child
-                    tnExplore.Nodes.Clear();
+                    tnSearch.Nodes.Clear();
                     objFSUICompPresenter.CurrentSearchTreeView = sysTreeViewSearch;
                     NodeInfo objNodeInfo = (NodeInfo)e.Node.Tag;
 
@@ -791,21 +791,21 @@ namespace TORTEZA.FileSystemUIComponent
                     // A new context menu is built on each right-click, and the one before it is
                     // disposed. The click point is kept in m_intXAxis and m_intYAxis, while the
                     // menu is shown at the screen cursor position.
-                    ContextMenuStrip s = new ContextMenuStrip();
+                    ContextMenuStrip contextMenu = new ContextMenuStrip();
                     if (m_objTreeContextMenu != null)
                         m_objTreeContextMenu.Dispose();
-                    m_objTreeContextMenu = s;
+                    m_objTreeContextMenu = contextMenu;
                     ToolStripMenuItem menuItemExpand = new ToolStripMenuItem(_ContextMenuStripExpand);
                     menuItemExpand.Image = Properties.Resources.explore;
                     menuItemExpand.Click += f_ToolStrpMnuItmExpand_Click;
-                    s.Items.Add(menuItemExpand);
+                    contextMenu.Items.Add(menuItemExpand);
 
                     ToolStripMenuItem menuItemCollapse = new ToolStripMenuItem(_ContextMenuStripCollapse);
                     menuItemCollapse.Image = Properties.Resources.folder16;
                     menuItemCollapse.Click += f_ToolStrpMnuItmCollapse_Click;
-                    s.Items.Add(menuItemCollapse);
+                    contextMenu.Items.Add(menuItemCollapse);
 
-                    s.Show(MousePosition.X, MousePosition.Y);
+                    contextMenu.Show(MousePosition.X, MousePosition.Y);
                 }
             }
         }
@@ -968,36 +968,36 @@ namespace TORTEZA.FileSystemUIComponent
                 // A single-token text draws nothing in this branch.
                 if (objNodeInfo.Nodetype == NodeType.FOLDER && objNodeInfo.IsCntUpdated)
                 {
-                    SolidBrush blueBrush = new SolidBrush(e.Node.TreeView.ForeColor);
-                    SolidBrush blueBrushX2 = new SolidBrush(System.Drawing.Color.Blue);
-                    string[] arr = e.Node.Text.Split(' ');
+                    SolidBrush textBrush = new SolidBrush(e.Node.TreeView.ForeColor);
+                    SolidBrush countBrush = new SolidBrush(System.Drawing.Color.Blue);
+                    string[] tokens = e.Node.Text.Split(' ');
                     //we want to only style the count indicator last token(number) within the text
-                    if (arr.Length > 1)
+                    if (tokens.Length > 1)
                     {
-                        string itemCountIndicator = arr[arr.Length - 1];
+                        string itemCountIndicator = tokens[tokens.Length - 1];
                         // The leading space is part of the measured and drawn text, so the count
                         // is offset by the width of " Inbox".
-                        string regularText = " " + string.Join(" ", arr, 0, arr.Length - 1);
+                        string regularText = " " + string.Join(" ", tokens, 0, tokens.Length - 1);
 
                         float textwidth = e.Graphics.MeasureString(regularText, e.Node.TreeView.Font).Width;
                         e.Graphics.DrawString(regularText,
-                            e.Node.TreeView.Font, blueBrush, e.Node.Bounds.X, e.Node.Bounds.Top);
-                        using (Font f = new Font(e.Node.TreeView.Font,
+                            e.Node.TreeView.Font, textBrush, e.Node.Bounds.X, e.Node.Bounds.Top);
+                        using (Font countFont = new Font(e.Node.TreeView.Font,
                           System.Drawing.FontStyle.Regular))
                         {
-                            e.Graphics.DrawString(itemCountIndicator, f,
-                                blueBrushX2, e.Bounds.Left + textwidth, e.Bounds.Top);
+                            e.Graphics.DrawString(itemCountIndicator, countFont,
+                                countBrush, e.Bounds.Left + textwidth, e.Bounds.Top);
                         }
                     }
-                    blueBrushX2.Dispose();
-                    blueBrush.Dispose();
+                    countBrush.Dispose();
+                    textBrush.Dispose();
                 }
                 else
                 {
-                    SolidBrush blueBrush = new SolidBrush(e.Node.TreeView.ForeColor);
+                    SolidBrush textBrush = new SolidBrush(e.Node.TreeView.ForeColor);
                     e.Graphics.DrawString(e.Node.Text,
-    e.Node.TreeView.Font, blueBrush, e.Node.Bounds.X, e.Node.Bounds.Top);
-                    blueBrush.Dispose();
+    e.Node.TreeView.Font, textBrush, e.Node.Bounds.X, e.Node.Bounds.Top);
+                    textBrush.Dispose();
                 }
                 
             }
