@@ -473,15 +473,15 @@ namespace TORTEZA.FileSystemUIComponent
                 if (m_objTreeContextMenu != null)
                     m_objTreeContextMenu.Dispose();
                 m_objTreeContextMenu = MyContextMenuStrip;
-                ToolStripMenuItem MyToolStripMenuItem = new ToolStripMenuItem(_ContextMenuStripExpand);
-                MyToolStripMenuItem.Image = TORTEZA.FileSystemUIComponent.Properties.Resources.explore;
-                MyToolStripMenuItem.Click += new System.EventHandler(f_ToolStrpMnuItmExpand_Click);
-                MyContextMenuStrip.Items.Add(MyToolStripMenuItem);
+                ToolStripMenuItem menuItemExpand = new ToolStripMenuItem(_ContextMenuStripExpand);
+                menuItemExpand.Image = TORTEZA.FileSystemUIComponent.Properties.Resources.explore;
+                menuItemExpand.Click += new System.EventHandler(f_ToolStrpMnuItmExpand_Click);
+                MyContextMenuStrip.Items.Add(menuItemExpand);
 
-                ToolStripMenuItem MyToolStripMenuItemNV = new ToolStripMenuItem(_ContextMenuStripCollapse);
-                MyToolStripMenuItemNV.Image = TORTEZA.FileSystemUIComponent.Properties.Resources.folder16;
-                MyToolStripMenuItemNV.Click += new System.EventHandler(f_ToolStrpMnuItmCollapse_Click);
-                MyContextMenuStrip.Items.Add(MyToolStripMenuItemNV);
+                ToolStripMenuItem menuItemCollapse = new ToolStripMenuItem(_ContextMenuStripCollapse);
+                menuItemCollapse.Image = TORTEZA.FileSystemUIComponent.Properties.Resources.folder16;
+                menuItemCollapse.Click += new System.EventHandler(f_ToolStrpMnuItmCollapse_Click);
+                MyContextMenuStrip.Items.Add(menuItemCollapse);
 
                 MyContextMenuStrip.Show(MousePosition.X, MousePosition.Y);
             }
@@ -786,9 +786,9 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 if (!m_ObjScanLoadingMode)
                 {
-                    foreach (long FolderID in m_lstOfFolders)
+                    foreach (long lFolderID in m_lstOfFolders)
                     {
-                        m_objHelper.m_ObjManager.InsertIntoFolderItem(FolderID);
+                        m_objHelper.m_ObjManager.InsertIntoFolderItem(lFolderID);
                     }
 
                     m_objHelper.m_ObjManager.InsertIntoFolderItem(-100L);
