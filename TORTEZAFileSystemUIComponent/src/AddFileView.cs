@@ -584,7 +584,7 @@ namespace TORTEZA.FileSystemUIComponent
         private void sysButtonOK_Click(object sender, EventArgs e)
         {
             bool blval = false;
-            String strbj = null;
+            String strFilterName = null;
             try
             {
                 if (objAddFileViewPresenter.Validate())
@@ -593,7 +593,7 @@ namespace TORTEZA.FileSystemUIComponent
                     // the grid. With "All" checked every row is true, so every flag is set true as
                     // well.
                     objAddFileViewPresenter.objScanFilter.ALL = sysRadioButtonAll.Checked;
-                    AssignFilters(ref blval,ref strbj);
+                    AssignFilters(ref blval,ref strFilterName);
                     // The form is hidden rather than closed, so the instance, its presenter and
                     // the selected paths stay available to the caller.
                     this.Visible = false;
