@@ -357,15 +357,15 @@ namespace TORTEZA.FileSystemUIComponent
 
                 if (p_objFilesList != null)
                 {
-                    foreach (string temp in p_objFilesList)
+                    foreach (string strScannedPath in p_objFilesList)
                     {
                         try
                         {
-                            p_objSelected.Remove(temp);
+                            p_objSelected.Remove(strScannedPath);
                         }
                         catch (Exception inner)
                         {
-                            Common.LogFile.Error("Inner exception removing file : " + temp + "...!!!");
+                            Common.LogFile.Error("Inner exception removing file : " + strScannedPath + "...!!!");
                             LogError(inner);
                         }
                     }
