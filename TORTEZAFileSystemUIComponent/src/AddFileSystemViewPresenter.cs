@@ -174,7 +174,7 @@ namespace TORTEZA.FileSystemUIComponent
         /// </summary>
         internal bool Validate()
         {
-            bool bIsAdded = false;
+            bool bIsValid = false;
             try
             {
                 string strFilePath = f_objAddFileSystemView.sysTxtBoxSelectedPath.Text.ToLower();
@@ -198,7 +198,7 @@ namespace TORTEZA.FileSystemUIComponent
                     {
                         SysUtil.ShowAlert(Common.AppSettings.Company + " " + Common.AppSettings.Product, Common.Message.ADDFILESYSTEMVIEW_PROPER_FILE,
                             Choice.OK, IconType.ERROR);
-                        return bIsAdded;
+                        return bIsValid;
                     }
                 }
                         // The path is added to SelectedFilesPath before the empty and
@@ -211,7 +211,7 @@ namespace TORTEZA.FileSystemUIComponent
                 {
                     SysUtil.ShowAlert(Common.AppSettings.Company + " " + Common.AppSettings.Product, Common.Message.SELECT_INPUT_TYPE,
                         Choice.OK, IconType.ERROR);
-                    return bIsAdded;
+                    return bIsValid;
                 }
                 // On a duplicate the text box is cleared, so the same path is not offered again.
                 if (f_objAddFileSystemView.ScannedFilesPath.Contains(strFilePath.ToLower()))
@@ -219,16 +219,16 @@ namespace TORTEZA.FileSystemUIComponent
                     SysUtil.ShowAlert(Common.AppSettings.Company + " " + Common.AppSettings.Product, Common.Message.SCANNED_ALL_FILES_ALREADY,
                         Choice.OK, IconType.ERROR);
                     f_objAddFileSystemView.sysTxtBoxSelectedPath.Text = string.Empty;
-                    return bIsAdded;
+                    return bIsValid;
                 }
-                bIsAdded = true;
+                bIsValid = true;
 
             }
             catch (Exception ex)
             {
                 LogError(ex);
             }
-            return bIsAdded;
+            return bIsValid;
         }
 
         /// <summary>
