@@ -20,7 +20,7 @@ namespace TORTEZA.FileSystemUIComponent
 
         [DllImport("user32.dll", SetLastError = true)]
 
-        private static extern int GetScrollPos(IntPtr hWnd, int n);
+        private static extern int GetScrollPos(IntPtr hWnd, int nBar);
 
 
         /// <summary>
