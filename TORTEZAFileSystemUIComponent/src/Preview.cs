@@ -307,7 +307,7 @@ namespace TORTEZA.FileSystemUIComponent
                 objDocumentItem.MetaData.IsArchive = (p_objSysFile.Attributes & 32) == 32; 
                 // For a path like C:\a\b.txt this yields C:\a\; a path with no backslash yields an
                 // empty string.
-                string FilePath = p_strPath.Substring(0, p_strPath.LastIndexOf("\\") + 1);
+                string strFolderPath = p_strPath.Substring(0, p_strPath.LastIndexOf("\\") + 1);
 
                 tbcntrlDocumentPreview.SetObjectToView(objDocumentItem);
 
