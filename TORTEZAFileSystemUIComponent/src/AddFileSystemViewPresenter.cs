@@ -71,8 +71,7 @@ namespace TORTEZA.FileSystemUIComponent
                 this.f_objAddFileSystemView.Select();
 
 
-                DialogResult objDialogResult = f_objAddFileSystemView.ShowDialog();
-                if (DialogResult.OK == objDialogResult)
+                if (DialogResult.OK == f_objAddFileSystemView.ShowDialog())
                 {
                     // The text box is cleared after reading, so the next opening of the reused
                     // view starts empty.
