@@ -24,9 +24,7 @@ namespace TORTEZA.FileSystemUIComponent
 
             // Common.PreViewFolderPath is parsed as a Uri so a file URI becomes a local path; a
             // plain absolute path such as C:\Temp\Preview passes through unchanged.
-            Uri uri = new Uri(strDirPath);
-
-            strDirPath = uri.LocalPath;
+            strDirPath = new Uri(strDirPath).LocalPath;
 
             // The folder must exist before the tab controls are given it as both their preview and
             // destination path.
