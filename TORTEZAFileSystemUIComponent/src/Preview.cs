@@ -24,9 +24,7 @@ namespace TORTEZA.FileSystemUIComponent
 
             // Common.PreViewFolderPath is parsed as a Uri so a file URI becomes a local path; a
             // plain absolute path such as C:\Temp\Preview passes through unchanged.
-            Uri uri = new Uri(strDirPath);
-
-            strDirPath = uri.LocalPath;
+            strDirPath = new Uri(strDirPath).LocalPath;
 
             // The folder must exist before the tab controls are given it as both their preview and
             // destination path.
@@ -307,7 +305,7 @@ namespace TORTEZA.FileSystemUIComponent
                 objDocumentItem.MetaData.IsArchive = (p_objSysFile.Attributes & 32) == 32; 
                 // For a path like C:\a\b.txt this yields C:\a\; a path with no backslash yields an
                 // empty string.
-                string FilePath = p_strPath.Substring(0, p_strPath.LastIndexOf("\\") + 1);
+                string strFolderPath = p_strPath.Substring(0, p_strPath.LastIndexOf("\\") + 1);
 
                 tbcntrlDocumentPreview.SetObjectToView(objDocumentItem);
 
