@@ -228,9 +228,9 @@ namespace TORTEZA.FileSystemUIComponent.View
                                 driveLstView.Items.Add(new ListViewItem(f_ObjPartInfo.PartitionLabel + " (" + f_ObjPartInfo.PartitionLetter + ")", 3, f_Grp));
                         }
                     }
-                    catch (Exception msg)
+                    catch (Exception ex)
                     {
-                        Common.LogFile.Error(msg);
+                        Common.LogFile.Error(ex);
                         continue;
                     }
                 }
@@ -241,7 +241,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                     driveLstView.Groups[0].Items[0].Selected = true;
 
                 if (driveLstView.Groups[0].Items.Count > 0 && driveLstView.Groups[0].Items[0].Tag != null)
-                    addItemsToDriveListView(driveLstView.Groups[0].Items[0].Tag.ToString());
+                    showPartitionProperties(driveLstView.Groups[0].Items[0].Tag.ToString());
 
                 driveLstView.Refresh();
                 // Rebuilds all buttons once the final layout is known. The per-item buttons
@@ -294,21 +294,21 @@ namespace TORTEZA.FileSystemUIComponent.View
             try
             {
                 Point f_Point = f_Item.Position;
-                Button b = new Button();
+                Button btnScan = new Button();
                 // The Scan button sits 20 px left of the item's position and 145 px below it, just
                 // under the 125 px icon. It is shifted by driveLstView.position.
-                b.Location = new Point(f_Point.X - 20, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
-                b.Text = Common.Message.PARTITIONVIEWUSERCNTRL_SCAN_BUTTON;
-                b.FlatStyle = FlatStyle.Flat;
-                b.Font = new Font(b.Font, FontStyle.Bold);
-                b.BackColor = Color.Green;
-                b.ForeColor = Color.White;
-                b.Size = new Size(50, 23);
-                b.Click += new EventHandler(btn_Click);
+                btnScan.Location = new Point(f_Point.X - 20, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
+                btnScan.Text = Common.Message.PARTITIONVIEWUSERCNTRL_SCAN_BUTTON;
+                btnScan.FlatStyle = FlatStyle.Flat;
+                btnScan.Font = new Font(btnScan.Font, FontStyle.Bold);
+                btnScan.BackColor = Color.Green;
+                btnScan.ForeColor = Color.White;
+                btnScan.Size = new Size(50, 23);
+                btnScan.Click += new EventHandler(btn_Click);
 
-                driveLstView.Controls.Add(b);
-                b.BringToFront();
-                m_listButton.Add(b);
+                driveLstView.Controls.Add(btnScan);
+                btnScan.BringToFront();
+                m_listButton.Add(btnScan);
             }
             catch (Exception ex)
             {
@@ -322,21 +322,21 @@ namespace TORTEZA.FileSystemUIComponent.View
             try
             {
                 Point f_Point = f_Item.Position;
-                Button b = new Button();
+                Button btnFormattedScan = new Button();
                 // The formatted-scan button sits 30 px right of the item's position, beside the 50
                 // px Scan button, on the same row.
-                b.Location = new Point(f_Point.X + 30, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
-                b.Text = Common.Message.BUTTON_FORMATED_SCAN;
-                b.FlatStyle = FlatStyle.Flat;
-                b.Font = new Font(b.Font, FontStyle.Bold);
-                b.BackColor = Color.Tomato;
-                b.ForeColor = Color.White;
-                b.Size = new Size(107, 23);
-                b.Click += new EventHandler(btnFormattedScan_Click);
+                btnFormattedScan.Location = new Point(f_Point.X + 30, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
+                btnFormattedScan.Text = Common.Message.BUTTON_FORMATED_SCAN;
+                btnFormattedScan.FlatStyle = FlatStyle.Flat;
+                btnFormattedScan.Font = new Font(btnFormattedScan.Font, FontStyle.Bold);
+                btnFormattedScan.BackColor = Color.Tomato;
+                btnFormattedScan.ForeColor = Color.White;
+                btnFormattedScan.Size = new Size(107, 23);
+                btnFormattedScan.Click += new EventHandler(btnFormattedScan_Click);
 
-                driveLstView.Controls.Add(b);
-                b.BringToFront();
-                m_FormateddScanButtonList.Add(b);
+                driveLstView.Controls.Add(btnFormattedScan);
+                btnFormattedScan.BringToFront();
+                m_FormateddScanButtonList.Add(btnFormattedScan);
             }
             catch (Exception ex)
             {
@@ -401,12 +401,12 @@ namespace TORTEZA.FileSystemUIComponent.View
             PartitionInfo f_PartInfo = null;
             try
             {
-                string _strVal = getDriveText(sender);
+                string f_GUID = getGUIDDriveText(sender);
                 if (driveLstView.ContextMenuStrip != null && driveLstView.ContextMenuStrip.Items.Count > 0)
                     driveLstView.ContextMenuStrip.Items.Clear();
 
 
-                f_PartInfo = getSinglePartition(ref _strVal);
+                f_PartInfo = getSinglePartition(ref f_GUID);
 
                 if (m_ObjBtn != null)
                     m_ObjBtn.Dispose();
@@ -423,7 +423,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 
         }
 
-        private string getDriveText(object p_objButton)
+        private string getGUIDDriveText(object p_objButton)
         {
             string f_strVal = string.Empty;
             try
@@ -456,7 +456,7 @@ namespace TORTEZA.FileSystemUIComponent.View
             try
             {
 
-                // Same index pairing as getDriveText, over the formatted-scan buttons. There is no
+                // Same index pairing as getGUIDDriveText, over the formatted-scan buttons. There is no
                 // break, so the last focused match is the one kept.
                 for (int i = 0; i < m_FormateddScanButtonList.Count; i++)
                 {
@@ -549,7 +549,7 @@ namespace TORTEZA.FileSystemUIComponent.View
             }
         }
 
-        private void addItemsToDriveListView(string p_strVal)
+        private void showPartitionProperties(string p_strVal)
         {
             PartitionInfo f_ObjPartInfo = null;
             try
@@ -634,9 +634,9 @@ namespace TORTEZA.FileSystemUIComponent.View
                 }
                 for (int i = 0; i < m_FormateddScanButtonList.Count; i++)
                 {
-                    Button btndupScan = m_FormateddScanButtonList[i];
-                    btndupScan.Font.Dispose();
-                    btndupScan.Dispose();
+                    Button btnFormattedScan = m_FormateddScanButtonList[i];
+                    btnFormattedScan.Font.Dispose();
+                    btnFormattedScan.Dispose();
                 }
             }
             catch (Exception ex)
@@ -740,7 +740,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                 // The clicked item's GUID selects which partition the property grid shows.
                 string f_strGUID = m_Item.Tag.ToString();
 
-                addItemsToDriveListView(f_strGUID);
+                showPartitionProperties(f_strGUID);
             }
             catch (Exception ex)
             {
@@ -777,19 +777,19 @@ namespace TORTEZA.FileSystemUIComponent.View
                 {
 
                     Point f_Point = Item.Position;
-                    Button b = new Button();
-                    b.Location = new Point(f_Point.X - 20, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
-                    b.Text = Common.Message.PARTITIONVIEWUSERCNTRL_SCAN_BUTTON;
-                    b.FlatStyle = FlatStyle.Flat;
-                    b.Font = new Font(b.Font, FontStyle.Bold);
-                    b.BackColor = Color.Green;
-                    b.ForeColor = Color.White;
-                    b.Size = new Size(50, 23);
-                    b.Click += new EventHandler(btn_Click);
+                    Button btnScan = new Button();
+                    btnScan.Location = new Point(f_Point.X - 20, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
+                    btnScan.Text = Common.Message.PARTITIONVIEWUSERCNTRL_SCAN_BUTTON;
+                    btnScan.FlatStyle = FlatStyle.Flat;
+                    btnScan.Font = new Font(btnScan.Font, FontStyle.Bold);
+                    btnScan.BackColor = Color.Green;
+                    btnScan.ForeColor = Color.White;
+                    btnScan.Size = new Size(50, 23);
+                    btnScan.Click += new EventHandler(btn_Click);
 
-                    driveLstView.Controls.Add(b);
-                    b.BringToFront();
-                    m_listButton.Add(b);
+                    driveLstView.Controls.Add(btnScan);
+                    btnScan.BringToFront();
+                    m_listButton.Add(btnScan);
                 }
             }
             catch (Exception ex)
@@ -810,19 +810,19 @@ namespace TORTEZA.FileSystemUIComponent.View
                 foreach (ListViewItem Item in driveLstView.Items)
                 {
                     Point f_Point = Item.Position;
-                    Button b = new Button();
-                    b.Location = new Point(f_Point.X + 30, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
-                    b.Text = Common.Message.BUTTON_FORMATED_SCAN;
-                    b.FlatStyle = FlatStyle.Flat;
-                    b.Font = new Font(b.Font, FontStyle.Bold);
-                    b.BackColor = Color.Tomato;
-                    b.ForeColor = Color.White;
-                    b.Size = new Size(107, 23);
-                    b.Click += new EventHandler(btnFormattedScan_Click);
+                    Button btnFormattedScan = new Button();
+                    btnFormattedScan.Location = new Point(f_Point.X + 30, (f_Point.Y + 145) - driveLstView.position); //(X, Y)
+                    btnFormattedScan.Text = Common.Message.BUTTON_FORMATED_SCAN;
+                    btnFormattedScan.FlatStyle = FlatStyle.Flat;
+                    btnFormattedScan.Font = new Font(btnFormattedScan.Font, FontStyle.Bold);
+                    btnFormattedScan.BackColor = Color.Tomato;
+                    btnFormattedScan.ForeColor = Color.White;
+                    btnFormattedScan.Size = new Size(107, 23);
+                    btnFormattedScan.Click += new EventHandler(btnFormattedScan_Click);
 
-                    driveLstView.Controls.Add(b);
-                    b.BringToFront();
-                    m_FormateddScanButtonList.Add(b);
+                    driveLstView.Controls.Add(btnFormattedScan);
+                    btnFormattedScan.BringToFront();
+                    m_FormateddScanButtonList.Add(btnFormattedScan);
                 }
                 // Mono stacks the button brought to front last under the list's own item area,
                 // where it cannot be seen or clicked; adding it back stacks it above that area.
