@@ -148,8 +148,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                             // indices follow the order images are added in fillImageList.
                             if (!string.IsNullOrEmpty(f_ObjPartInfo.PartitionLetter) && f_ObjPartInfo.PartitionLetter.ToUpper() == @"C:")
                             {
-                                string f_DriveName = f_ObjPartInfo.PartitionLabel + " (" + f_ObjPartInfo.PartitionLetter + ")";
-                                f_Element = new ListViewItem(f_DriveName, 0, f_Grp);
+                                f_Element = new ListViewItem(f_ObjPartInfo.PartitionLabel + " (" + f_ObjPartInfo.PartitionLetter + ")", 0, f_Grp);
                                 f_Element.ToolTipText = "Right-click a partition to scan";
                             }
                             else if (!string.IsNullOrEmpty(f_ObjPartInfo.PartitionLetter))
@@ -738,9 +737,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                 }
 
                 // The clicked item's GUID selects which partition the property grid shows.
-                string f_strGUID = m_Item.Tag.ToString();
-
-                showPartitionProperties(f_strGUID);
+                showPartitionProperties(m_Item.Tag.ToString());
             }
             catch (Exception ex)
             {
