@@ -54,15 +54,15 @@ namespace TORTEZA.FileSystemUIComponent.View
 					// becomes 48 + 12. The tooltip always holds the full value.
 					if (text.Length > 96)
 					{
-						string str = text.Substring(0, 45);
-						string str2 = text.Substring(45, 45);
-						text = str + "\n" + str2 + "...";
+						string first = text.Substring(0, 45);
+						string second = text.Substring(45, 45);
+						text = first + "\n" + second + "...";
 					}
 					else if (text.Length > 48)
 					{
-						string str3 = text.Substring(0, 48);
-						string str4 = text.Substring(48);
-						text = str3 + "\n" + str4;
+						string first = text.Substring(0, 48);
+						string second = text.Substring(48);
+						text = first + "\n" + second;
 					}
 				}
 				this.lblFileNameVal.Text = text;
@@ -89,15 +89,15 @@ namespace TORTEZA.FileSystemUIComponent.View
 					// chars are split after char 48.
 					if (text.Length > 96)
 					{
-						string str = text.Substring(0, 45);
-						string str2 = text.Substring(45, 45);
-						text = str + "\n" + str2 + "...";
+						string first = text.Substring(0, 45);
+						string second = text.Substring(45, 45);
+						text = first + "\n" + second + "...";
 					}
 					else if (text.Length > 48)
 					{
-						string str3 = text.Substring(0, 48);
-						string str4 = text.Substring(48);
-						text = str3 + "\n" + str4;
+						string first = text.Substring(0, 48);
+						string second = text.Substring(48);
+						text = first + "\n" + second;
 					}
 				}
 				this.lblPathVal.Text = text;
@@ -173,8 +173,8 @@ namespace TORTEZA.FileSystemUIComponent.View
 				// stop event.
 				if (base.Enabled)
 				{
-					DialogResult dialogResult2 = SysUtil.ShowAlert(AppSettings.Company + " " + AppSettings.Product, Message.FILESYSTEMUICOMPONENT_STOP_CURRENT_PROCESS, Choice.YesNo, IconType.Question);
-					if (DialogResult.Yes == dialogResult2)
+					DialogResult dialogResult = SysUtil.ShowAlert(AppSettings.Company + " " + AppSettings.Product, Message.FILESYSTEMUICOMPONENT_STOP_CURRENT_PROCESS, Choice.YesNo, IconType.Question);
+					if (DialogResult.Yes == dialogResult)
 					{
 						this.stopScan();
 						return;
