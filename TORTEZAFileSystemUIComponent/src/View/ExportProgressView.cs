@@ -100,9 +100,9 @@ namespace TORTEZA.FileSystemUIComponent.View
                     // also cut.
                     if (str.Length > 96)
                     {
-                        var append = str.Substring(0, 45);
-                        var later = str.Substring(45, 45);
-                        str = append + "\n" + later + "...";
+                        var first = str.Substring(0, 45);
+                        var second = str.Substring(45, 45);
+                        str = first + "\n" + second + "...";
                     }
                     else if (str.Length > 48)
                     {
@@ -137,9 +137,9 @@ namespace TORTEZA.FileSystemUIComponent.View
                     // char 48.
                     if (str.Length > 96)
                     {
-                        var append = str.Substring(0, 45);
-                        var later = str.Substring(45, 45);
-                        str = append + "\n" + later + "...";
+                        var first = str.Substring(0, 45);
+                        var second = str.Substring(45, 45);
+                        str = first + "\n" + second + "...";
                     }
                     else if (str.Length > 48)
                     {
