@@ -231,7 +231,7 @@ namespace TORTEZA.FileSystemUIComponent.View
                 LogFile.Error(ex.StackTrace);
             }
         }
-        private void dataGridView_CellClick2(object sender, DataGridViewCellEventArgs e)
+        private void dataGridView_CheckColumnClick(object sender, DataGridViewCellEventArgs e)
         {
 
             try
