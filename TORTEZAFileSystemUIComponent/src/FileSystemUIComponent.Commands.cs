@@ -614,12 +614,12 @@ namespace TORTEZA.FileSystemUIComponent
         }
 
         /// <summary>
-        /// OutlookStyleUI_FormClosing
+        /// FileSystemUIComponent_FormClosing
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OutlookStyleUI_FormClosing(object sender, FormClosingEventArgs e)
+        private void FileSystemUIComponent_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {

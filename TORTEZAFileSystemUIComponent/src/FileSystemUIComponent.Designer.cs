@@ -613,7 +613,7 @@ namespace TORTEZA.FileSystemUIComponent
             this.toolStripBtnForward.Size = new System.Drawing.Size(23, 22);
             this.toolStripBtnForward.Text = "toolStripButton1";
             this.toolStripBtnForward.ToolTipText = "Folder View(Alt+N)";
-            this.toolStripBtnForward.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripBtnForward.Click += new System.EventHandler(this.toolStripBtnForward_Click);
             // 
             // toolStrpBtnRefresh
             // 
@@ -747,8 +747,8 @@ namespace TORTEZA.FileSystemUIComponent
             this.MaximizeBox = false;
             this.Name = "FileSystemUIComponent";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OutlookStyleUI_FormClosing);
-            this.Load += new System.EventHandler(this.OutlookStyleUI_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FileSystemUIComponent_FormClosing);
+            this.Load += new System.EventHandler(this.FileSystemUIComponent_Load);
             this.Shown += new System.EventHandler(this.FileSystemUIComponent_Shown);
             this.SizeChanged += new System.EventHandler(this.FileSystemUIComponent_SizeChanged);
             this.Resize += new System.EventHandler(this.FileSystemUIComponent_Resize);

@@ -320,7 +320,7 @@ namespace TORTEZA.FileSystemUIComponent
         /// Closes a single source. The matching root in the other tree is found by comparing the
         /// string form of the root tags, and then both subtrees are removed.
         /// </summary>
-        private void f_ToolStrpMnuItm_Click(object sender, EventArgs e)
+        private void f_ToolStrpMnuItmClose_Click(object sender, EventArgs e)
         {
             // Does nothing while the Close button is disabled, so the keyboard shortcut follows
             // the same rule as the button, or while no source is open.
@@ -577,13 +577,13 @@ namespace TORTEZA.FileSystemUIComponent
                                 toolStrpBtn_UpgradeToPro_Click(toolStrpBtn_UpgradeToPro, new EventArgs());
                             break;
                         case "Close":
-                            f_ToolStrpMnuItm_Click(toolStripBtn_Close, new EventArgs());
+                            f_ToolStrpMnuItmClose_Click(toolStripBtn_Close, new EventArgs());
                             break;
                         case "Back":
                             toolStripBtnBack_Click(toolStripBtnBack, new EventArgs());
                             break;
                         case "Forward":
-                            toolStripButton1_Click(toolStripBtnForward, new EventArgs());
+                            toolStripBtnForward_Click(toolStripBtnForward, new EventArgs());
                             break;
                     }
                 }
@@ -680,7 +680,7 @@ namespace TORTEZA.FileSystemUIComponent
         /// Forward handler. It puts back the results split container, restores a resizable window
         /// and clears both grids and their header checkboxes.
         /// </summary>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripBtnForward_Click(object sender, EventArgs e)
         {
             panel_Body.Controls.Remove(m_partView);
             panel_Body.Controls.Add(nonFlickerSplitContainer_Navigate);

@@ -192,7 +192,7 @@ namespace TORTEZA.FileSystemUIComponent
         /// <param name="sender"></param>
         /// <param name="e"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OutlookStyleUI_Load(object sender, EventArgs e)
+        private void FileSystemUIComponent_Load(object sender, EventArgs e)
         {
             string strImgPath = null;
             string strFullVersion = string.Empty;
@@ -593,7 +593,7 @@ namespace TORTEZA.FileSystemUIComponent
             try
             {
                 m_objScanningProgress = new PartitionScanningProgressView();
-                m_objScanningProgress.eExportStopBtnClicked += new PartitionScanningProgressView.PartitionScanningStopBtnClicked(m_objScanningProgress_eScanningStopBtnClicked);
+                m_objScanningProgress.eScanningStopBtnClicked += new PartitionScanningProgressView.PartitionScanningStopBtnClicked(m_objScanningProgress_eScanningStopBtnClicked);
                 m_objScanningProgress.FileNameVal = p_PartInfo.DeviceID + " : " + p_PartInfo.PartitionLabel + " : " + p_PartInfo.PartitionLetter;
                 m_objScanningProgress.ShowDialog();
             }

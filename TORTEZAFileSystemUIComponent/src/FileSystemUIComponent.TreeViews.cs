@@ -389,7 +389,7 @@ namespace TORTEZA.FileSystemUIComponent
                     closeAltCToolStripMenuItem.Enabled = true;
                     toolStripBtn_Close.Enabled = true;
                     // The trees are in the results view, which the partition view may cover.
-                    toolStripButton1_Click(toolStripBtnForward, e);
+                    toolStripBtnForward_Click(toolStripBtnForward, e);
                 }
 
                 DateTime dtEnd = DateTime.Now;

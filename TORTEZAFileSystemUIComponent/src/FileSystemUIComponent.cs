@@ -512,8 +512,8 @@ namespace TORTEZA.FileSystemUIComponent
             {
                 // The handlers are attached and then disabled straight away. Close only responds
                 // after something else sets Enabled back to true.
-                this.closeAltCToolStripMenuItem.Click += new System.EventHandler(f_ToolStrpMnuItm_Click);
-                this.toolStripBtn_Close.Click += new System.EventHandler(f_ToolStrpMnuItm_Click);
+                this.closeAltCToolStripMenuItem.Click += new System.EventHandler(f_ToolStrpMnuItmClose_Click);
+                this.toolStripBtn_Close.Click += new System.EventHandler(f_ToolStrpMnuItmClose_Click);
                 this.closeAltCToolStripMenuItem.Enabled = false;
                 this.toolStripBtn_Close.Enabled = false;
                 this.toolStripBtn_Close.Image = global::TORTEZA.FileSystemUIComponent.Properties.Resources.close2;

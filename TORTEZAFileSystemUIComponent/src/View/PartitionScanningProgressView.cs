@@ -15,7 +15,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 {
 	public class PartitionScanningProgressView : Form
 	{
-		internal event PartitionScanningProgressView.PartitionScanningStopBtnClicked eExportStopBtnClicked;
+		internal event PartitionScanningProgressView.PartitionScanningStopBtnClicked eScanningStopBtnClicked;
 
 		public PartitionScanningProgressView()
 		{
@@ -190,7 +190,7 @@ namespace TORTEZA.FileSystemUIComponent.View
 			// Exceptions from the stop handler are logged, and the dialog still closes.
 			try
 			{
-				this.eExportStopBtnClicked();
+				this.eScanningStopBtnClicked();
 			}
 			catch (Exception ex)
 			{
